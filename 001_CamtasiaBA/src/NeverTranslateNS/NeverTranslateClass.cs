@@ -1,0 +1,13 @@
+namespace NeverTranslateNS
+{
+    public static class NeverTranslateClass
+    {
+        /// <summary>
+        /// Returns its input unchanged; the call only marks text as not for translation.
+        /// </summary>
+        public static string NeverTranslate(string s)
+        {
+            return s;
+        }
+    }
+}

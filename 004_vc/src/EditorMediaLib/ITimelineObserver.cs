@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+
+namespace EditorMediaLib
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+	#pragma warning disable 169
+	unsafe struct ITimelineObserver
+	{
+		long _dummymember;
+	};
+
+}

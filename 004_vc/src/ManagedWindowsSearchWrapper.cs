@@ -1,0 +1,34 @@
+using System;
+
+public partial class ManagedWindowsSearchWrapper : EditorDotNet.IWindowsSearch, IDisposable
+{
+    private bool _disposed;
+    private unsafe std.cq* _interface;
+
+    private void Destroy()
+    {
+        ReleaseInterface();
+    }
+
+    [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
+    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+    {
+        // Both paths, explicit disposal and finalization, release the native interface.
+        if (A_0)
+        {
+            ReleaseInterface();
+        }
+        else
+        {
+            ReleaseInterface();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        // The interface is already released here, so the finalizer is suppressed and does not
+        // release it again.
+        GC.SuppressFinalize(this);
+    }
+}

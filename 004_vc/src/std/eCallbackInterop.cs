@@ -1,0 +1,34 @@
+using System;
+
+namespace std
+{
+    /// <summary>
+    /// Empty placeholder type, used only behind a pointer, so its contents are never needed on the
+    /// managed side.
+    /// </summary>
+    struct callback
+    {
+    }
+};
+
+namespace e
+{
+    partial class CallbackInterop
+    {
+        public Action<int> Action;
+
+        unsafe std.callback* mCallback;
+
+        /// <summary>
+        /// Wraps a native callback so that managed code can invoke it as an Action&lt;int&gt;
+        /// delegate.
+        /// </summary>
+        public unsafe CallbackInterop(std.callback* callback)
+        {
+            // Binds the delegate before the pointer is stored; the delegate targets MgdCallback on
+            // this instance.
+            Action = new Action<int>(MgdCallback);
+            mCallback = callback;
+        }
+    };
+};

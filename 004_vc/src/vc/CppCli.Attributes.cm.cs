@@ -1,0 +1,23 @@
+using System;
+
+namespace vc
+{
+	namespace cppcli
+	{
+		namespace attributes
+		{
+			namespace cm
+			{
+				/// <summary>
+				/// Several uses per assembly are allowed; the string argument is accepted and never
+				/// stored.
+				/// </summary>
+				[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+				internal class CppInlineNamespaceAttribute : Attribute
+				{
+					public CppInlineNamespaceAttribute(string A_0) {}
+				}
+			}
+		}
+	}
+}

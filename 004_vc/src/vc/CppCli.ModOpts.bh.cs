@@ -1,0 +1,26 @@
+namespace vc
+{
+	namespace cppcli
+	{
+		namespace modopts
+		{
+			namespace bh
+			{
+				/// <summary>
+				/// Empty marker types; only their type identity matters, they hold nothing.
+				/// </summary>
+				internal class IsChar8_t
+				{
+				}
+
+				internal class IsChar16_t
+				{
+				}
+
+				internal class IsChar32_t
+				{
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace vc.cppcli.attributes.bq
+{
+	/// <summary>
+	/// The name argument is discarded; the attribute is only a marker.
+	/// </summary>
+	[System.AttributeUsage(System.AttributeTargets.Assembly, AllowMultiple=true)]
+	internal class CppInlineNamespaceAttribute : global::System.Attribute
+	{
+		public CppInlineNamespaceAttribute(string name)
+		{
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using System.IO;
+using System.Linq;
+
+namespace SupportTool.Collection
+{
+    class ProductDiag
+    {
+        /// <summary>
+        /// Returns the newest file in the temp folder whose name starts with the prefix, or an
+        /// empty string when none matches.
+        /// </summary>
+        public static string GetLatestPath(string productDiag)
+        {
+            var tempDir = new DirectoryInfo(Path.GetTempPath());
+            var enumerable = tempDir.EnumerateFiles($"{productDiag}*", SearchOption.TopDirectoryOnly);
+            if (!enumerable.Any())
+                return string.Empty;
+            var latestFile = tempDir.GetFiles().Where(x => x != null).Where(x => x.Name.StartsWith(productDiag)).OrderByDescending(x => x.LastWriteTime).First();
+            return latestFile.FullName;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using InteropDependencies.PropertiesPanel;
+
+namespace WPFPropertiesPanel.CursorPath
+{
+    /// <summary>
+    /// Contract for cursor selection, refreshed by UI update events.
+    /// </summary>
+    public interface ICursorSelectionViewModel
+    {
+        void UpdateUI(UpdateUIEventArgs e);
+    }
+}
