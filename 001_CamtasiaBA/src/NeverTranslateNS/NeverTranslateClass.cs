@@ -5,7 +5,7 @@ namespace NeverTranslateNS
         /// <summary>
         /// Returns its input unchanged; the call only marks text as not for translation.
         /// </summary>
-        public static string NeverTranslate(string s)
+        public static string NeverTranslate(this string s)
         {
             return s;
         }
