@@ -1,0 +1,10 @@
+namespace CamtasiaGeneration.Analytics
+{
+    /// <summary>
+    /// Categories of analytics events.
+    /// </summary>
+    public enum AnalyticsCategoryTypes
+    {
+        CamtasiaRecorderEvent
+    }
+}

@@ -1,0 +1,9 @@
+namespace WPFRecorderInteropTypes.DataTypes
+{
+    /// <summary>
+    /// A capture format of a camera.
+    /// </summary>
+    public class CameraFormat
+    {
+    }
+}
