@@ -76,6 +76,27 @@ namespace ZALVINO
             }
         }
 
+        /// <summary>
+        /// The window the camera preview is drawn into, or zero when no preview is shown.
+        /// </summary>
+        public static IntPtr CameraPreviewWindow { get; private set; }
+
+        public static void CameraPreview_Show(IntPtr hwnd)
+        {
+            if (hwnd != IntPtr.Zero)
+            {
+                CameraPreviewWindow = hwnd;
+            }
+        }
+
+        public static void CameraPreview_Stop(IntPtr hwnd)
+        {
+            if (CameraPreviewWindow == hwnd)
+            {
+                CameraPreviewWindow = IntPtr.Zero;
+            }
+        }
+
         public static RecorderManager* RecorderManager_ctor(RecorderSettings* settings)
         {
             var manager = New<RecorderManager>();

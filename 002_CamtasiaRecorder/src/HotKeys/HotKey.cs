@@ -1,0 +1,9 @@
+namespace CamtasiaRecorder.HotKeys
+{
+    /// <summary>
+    /// A registered hotkey.
+    /// </summary>
+    public class HotKey
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CamtasiaRecorder.Options
+{
+    /// <summary>
+    /// The recorder's user options.
+    /// </summary>
+    public class RecorderOptions
+    {
+    }
+}

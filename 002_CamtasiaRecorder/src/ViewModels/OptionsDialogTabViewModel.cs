@@ -1,0 +1,9 @@
+namespace CamtasiaRecorder.ViewModels
+{
+    /// <summary>
+    /// One tab of the options dialog.
+    /// </summary>
+    public class OptionsDialogTabViewModel
+    {
+    }
+}
