@@ -1,0 +1,12 @@
+using CrashReportingInteropDependencies;
+
+namespace CrashReportingInterop
+{
+    public class InteropCrashHandlerFactory : IInteropCrashHandlerFactory
+    {
+        public IInteropCrashHandler Create()
+        {
+            return new InteropCrashHandler();
+        }
+    }
+}

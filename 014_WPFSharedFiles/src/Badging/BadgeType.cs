@@ -1,0 +1,8 @@
+namespace WPFSharedFiles.Badging
+{
+    public enum BadgeType
+    {
+        NewBadge,
+        BetaBadge
+    }
+}

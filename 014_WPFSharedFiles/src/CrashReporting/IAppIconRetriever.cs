@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace WPFSharedFiles.CrashReporting
+{
+    public interface IAppIconRetriever
+    {
+        Bitmap AppIcon { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace WPFSharedFiles.CrashReporting
+{
+    public interface IApplicationMainWindowWrapper
+    {
+        IntPtr Hwnd { get; }
+    }
+}

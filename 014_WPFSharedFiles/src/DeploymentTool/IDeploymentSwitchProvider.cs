@@ -1,0 +1,7 @@
+namespace WPFSharedFiles.DeploymentTool
+{
+    public interface IDeploymentSwitchProvider
+    {
+        bool IsCrashReportingAllowed();
+    }
+}

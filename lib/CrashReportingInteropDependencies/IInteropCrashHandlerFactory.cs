@@ -1,0 +1,7 @@
+namespace CrashReportingInteropDependencies
+{
+    public interface IInteropCrashHandlerFactory
+    {
+        IInteropCrashHandler Create();
+    }
+}

@@ -1,0 +1,10 @@
+namespace CrashReportingInteropDependencies
+{
+    public interface IInteropCrasher
+    {
+        void NativeCrash();
+        void NativeSTLThreadCrash();
+        void NativeWin32ThreadCrash();
+        void InteropCrash();
+    }
+}
