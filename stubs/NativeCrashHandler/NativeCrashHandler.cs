@@ -17,8 +17,6 @@ public struct NativeCrashHandler
 
 public static unsafe class InteropCrashHandlerGateway
 {
-    private delegate void GetCrashFeedbackCallback(bool* sendCrash, NativeString* comments, NativeString* name, NativeString* email);
-
     private static NativeCrashHandler* s_installed;
 
     public static NativeCrashHandler* Create()
@@ -65,7 +63,7 @@ public static unsafe class InteropCrashHandlerGateway
         NativeString comments = default, name = default, email = default;
         if (handler->GetCrashFeedback != IntPtr.Zero)
         {
-            var callback = (GetCrashFeedbackCallback)Marshal.GetDelegateForFunctionPointer(handler->GetCrashFeedback, typeof(GetCrashFeedbackCallback));
+            var callback = (delegate* unmanaged[Stdcall]<bool*, NativeString*, NativeString*, NativeString*, void>)handler->GetCrashFeedback;
             callback(&sendCrash, &comments, &name, &email);
         }
 
