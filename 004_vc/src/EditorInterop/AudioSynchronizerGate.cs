@@ -9,7 +9,7 @@ namespace EditorInterop
 /// <summary>
 /// Relays native audio synchronisation callbacks as managed events raised with this gate as sender.
 /// </summary>
-public class AudioSynchronizerGate : BaseGate, InteropDependencies.AudioSynchronizer.IAudioSynchronizerGate
+public partial class AudioSynchronizerGate : BaseGate, InteropDependencies.AudioSynchronizer.IAudioSynchronizerGate
 {
     /// <summary>
     /// The delegate fields keep the callback delegates reachable for as long as the gate lives, so

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using EditorMediaLib;
 using InteropDependencies.Bridge;
 using InteropDependencies.Playhead;
+using InteropDependencies.Thumbnail;
 using Gdiplus;
 using NativeInterop;
 

@@ -16,7 +16,7 @@ namespace EditorInterop
 		/// Receives the native message pointer, so a handler may read it only during the callback;
 		/// what happens to it afterward is decided on the native side.
 		/// </summary>
-		public unsafe delegate void OnTranscodingServiceRenderErrorDelegate(int errorCode, std.NativeString* message);
+		public unsafe delegate void OnTranscodingServiceRenderErrorDelegate(int errorCode, NativeInterop.NativeString* message);
 		public delegate void OnTranscodingServiceEncodeErrorDelegate(int errorCode);
 		public delegate void OnTranscodingServiceProgressDelegate(int progress);
 		/// <summary>

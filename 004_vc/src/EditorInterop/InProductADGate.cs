@@ -10,7 +10,7 @@ using System.Runtime.ExceptionServices;
 
 namespace EditorInterop
 {
-    public class InProductADGate : BaseGate
+    public partial class InProductADGate : BaseGate
     {
         private unsafe delegate void OpenDialogDelegate(long hMainWnd, basic_string<char, char_traits<char>, allocator<char>>* imagePath);
         /// <summary>

@@ -4,7 +4,7 @@ using WPFCommonFiles.ProjectEditRate;
 
 namespace EditorInterop
 {
-    public class ProjectEditRateGate : EditorInterop.BaseGate, IProjectEditRateGate
+    public partial class ProjectEditRateGate : EditorInterop.BaseGate, IProjectEditRateGate
     {
         private unsafe delegate void ProjectEditRateChangedDelegate(boost.li* editRate);
         private EventHandler<ProjectEditRateChangedEventArgs> _projectEditRateChanged;

@@ -2,8 +2,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows;
-using System.Windows.Forms;
-using ObsaDex.CoreServices.Cpp;
 
 namespace GeneratedClasses
 {

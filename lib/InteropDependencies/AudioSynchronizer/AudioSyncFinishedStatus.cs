@@ -1,0 +1,9 @@
+namespace InteropDependencies.AudioSynchronizer
+{
+    public enum AudioSyncFinishedStatus
+    {
+        Succeeded,
+        Failed,
+        Cancelled
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace InteropDependencies.Canvas
+{
+    public class CanvasZoomEventArgs : EventArgs
+    {
+        public double CanvasZoomLevel { get; set; }
+
+        public bool CanvasFit { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace InteropDependencies.Canvas
+{
+    public interface ICanvasGate
+    {
+        event EventHandler<CanvasZoomEventArgs> CanvasZoomUpdated;
+    }
+}

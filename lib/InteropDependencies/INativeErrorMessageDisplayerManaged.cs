@@ -1,0 +1,6 @@
+namespace InteropDependencies
+{
+    public interface INativeErrorMessageDisplayerManaged
+    {
+    }
+}

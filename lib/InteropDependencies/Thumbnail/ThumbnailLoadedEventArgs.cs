@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Media.Imaging;
+
+namespace InteropDependencies.Thumbnail
+{
+    public class ThumbnailLoadedEventArgs : EventArgs
+    {
+        public string FilePath { get; set; }
+
+        public BitmapSource Thumbnail { get; set; }
+    }
+}

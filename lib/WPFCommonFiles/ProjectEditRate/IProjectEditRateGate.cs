@@ -1,0 +1,9 @@
+using System;
+
+namespace WPFCommonFiles.ProjectEditRate
+{
+    public interface IProjectEditRateGate
+    {
+        event EventHandler<ProjectEditRateChangedEventArgs> ProjectEditRateChanged;
+    }
+}

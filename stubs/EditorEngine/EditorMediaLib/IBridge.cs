@@ -1,0 +1,76 @@
+// Stand-in for the native editor engine: the bridge between the editor and its player. It keeps the
+// callbacks that the bridge gate registers and calls them on play state and time changes, on
+// high-frame-rate media and when a filter or background thumbnail is loaded.
+using System;
+using System.Runtime.InteropServices;
+
+namespace EditorMediaLib
+{
+    public unsafe struct IBridge
+    {
+        private IntPtr _playStateChanged;
+        private IntPtr _playTimeChanged;
+        private IntPtr _filterThumbnailLoaded;
+        private IntPtr _backgroundThumbnailLoaded;
+        private IntPtr _highFrameRateMediaAdded;
+
+        public static IBridge* Create()
+        {
+            return Module1.New<IBridge>();
+        }
+
+        public void SetCallbacks(IntPtr playStateChanged, IntPtr playTimeChanged, IntPtr filterThumbnailLoaded,
+            IntPtr backgroundThumbnailLoaded, IntPtr highFrameRateMediaAdded)
+        {
+            _playStateChanged = playStateChanged;
+            _playTimeChanged = playTimeChanged;
+            _filterThumbnailLoaded = filterThumbnailLoaded;
+            _backgroundThumbnailLoaded = backgroundThumbnailLoaded;
+            _highFrameRateMediaAdded = highFrameRateMediaAdded;
+        }
+
+        public void RaisePlayStateChanged(bool isPlaying)
+        {
+            if (_playStateChanged != IntPtr.Zero)
+                Marshal.GetDelegateForFunctionPointer<PlayStateCallback>(_playStateChanged)(isPlaying);
+        }
+
+        public void RaisePlayTimeChanged(long time)
+        {
+            if (_playTimeChanged != IntPtr.Zero)
+                Marshal.GetDelegateForFunctionPointer<PlayTimeCallback>(_playTimeChanged)(time);
+        }
+
+        public void RaiseFilterThumbnailLoaded(string filePath, Gdiplus.Bitmap* thumbnail)
+        {
+            if (_filterThumbnailLoaded != IntPtr.Zero)
+                Marshal.GetDelegateForFunctionPointer<ThumbnailCallback>(_filterThumbnailLoaded)(NativeInterop.NativeString.Create(filePath), &thumbnail);
+        }
+
+        public void RaiseBackgroundThumbnailLoaded(string filePath, Gdiplus.Bitmap* thumbnail)
+        {
+            if (_backgroundThumbnailLoaded != IntPtr.Zero)
+                Marshal.GetDelegateForFunctionPointer<ThumbnailCallback>(_backgroundThumbnailLoaded)(NativeInterop.NativeString.Create(filePath), &thumbnail);
+        }
+
+        /// <summary>
+        /// Asks whether to adjust the editing rate; the answer to "remember this choice" comes back
+        /// through rememberSelection.
+        /// </summary>
+        public bool AskHighFrameRateMediaAdded(ref bool rememberSelection, int priorEditingRate, int potentialNewEditingRate)
+        {
+            if (_highFrameRateMediaAdded == IntPtr.Zero)
+                return false;
+            bool remember = rememberSelection;
+            bool adjust = Marshal.GetDelegateForFunctionPointer<HighFrameRateCallback>(_highFrameRateMediaAdded)(&remember, priorEditingRate, potentialNewEditingRate);
+            rememberSelection = remember;
+            return adjust;
+        }
+
+        private delegate void PlayStateCallback([MarshalAs(UnmanagedType.U1)] bool isPlaying);
+        private delegate void PlayTimeCallback(long time);
+        private delegate void ThumbnailCallback(NativeInterop.NativeString* filePath, Gdiplus.Bitmap** thumbnail);
+        [return: MarshalAs(UnmanagedType.U1)]
+        private delegate bool HighFrameRateCallback(bool* rememberSelection, int priorEditingRate, int potentialNewEditingRate);
+    }
+}

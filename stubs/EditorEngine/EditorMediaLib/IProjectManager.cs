@@ -1,0 +1,75 @@
+// Stand-in for the native editor engine: the project manager. It keeps the callbacks that the gates
+// register and calls them when the engine reports audio sync, an edit rate change or an in-product ad.
+using System;
+using System.Runtime.InteropServices;
+
+namespace EditorMediaLib
+{
+    public unsafe struct IProjectManager
+    {
+        private IntPtr _audioSyncStarted;
+        private IntPtr _audioSyncProgressChanged;
+        private IntPtr _audioSyncFinished;
+        private IntPtr _editRateChanged;
+        private IntPtr _openInProductAD;
+
+        public static IProjectManager* Create()
+        {
+            return Module1.New<IProjectManager>();
+        }
+
+        public void SetAudioSyncCallbacks(IntPtr started, IntPtr progressChanged, IntPtr finished)
+        {
+            _audioSyncStarted = started;
+            _audioSyncProgressChanged = progressChanged;
+            _audioSyncFinished = finished;
+        }
+
+        public void SetEditRateChangedCallback(IntPtr editRateChanged)
+        {
+            _editRateChanged = editRateChanged;
+        }
+
+        public void SetInProductADCallback(IntPtr openDialog)
+        {
+            _openInProductAD = openDialog;
+        }
+
+        public void RaiseAudioSyncStarted()
+        {
+            if (_audioSyncStarted != IntPtr.Zero)
+                Marshal.GetDelegateForFunctionPointer<VoidCallback>(_audioSyncStarted)();
+        }
+
+        public void RaiseAudioSyncProgressChanged(int progress)
+        {
+            if (_audioSyncProgressChanged != IntPtr.Zero)
+                Marshal.GetDelegateForFunctionPointer<IntCallback>(_audioSyncProgressChanged)(progress);
+        }
+
+        public void RaiseAudioSyncFinished(int status)
+        {
+            if (_audioSyncFinished != IntPtr.Zero)
+                Marshal.GetDelegateForFunctionPointer<IntCallback>(_audioSyncFinished)(status);
+        }
+
+        public void RaiseEditRateChanged(int numerator, int denominator)
+        {
+            var rate = new boost.li(numerator, denominator);
+            if (_editRateChanged != IntPtr.Zero)
+                Marshal.GetDelegateForFunctionPointer<RateCallback>(_editRateChanged)(&rate);
+        }
+
+        public void RaiseInProductAD(long hMainWnd, string imagePath)
+        {
+            if (_openInProductAD != IntPtr.Zero)
+                Marshal.GetDelegateForFunctionPointer<OpenDialogCallback>(_openInProductAD)(
+                    hMainWnd, (IntPtr)std.basic_string<char, std.char_traits<char>, std.allocator<char>>.Create(imagePath));
+        }
+
+        private delegate void VoidCallback();
+        private delegate void IntCallback(int value);
+        private delegate void RateCallback(boost.li* rate);
+        private delegate void OpenDialogCallback(long hMainWnd, IntPtr imagePath);
+    }
+}
