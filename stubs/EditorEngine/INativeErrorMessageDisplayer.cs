@@ -1,5 +1,4 @@
 // Stand-in for the native editor engine: its error message displayer, only pointed to.
 public struct INativeErrorMessageDisplayer
 {
-    private long _storage;
 }

@@ -2,7 +2,6 @@
 // callbacks that the bridge gate registers and calls them on play state and time changes, on
 // high-frame-rate media and when a filter or background thumbnail is loaded.
 using System;
-using System.Runtime.InteropServices;
 
 namespace EditorMediaLib
 {
@@ -32,25 +31,25 @@ namespace EditorMediaLib
         public void RaisePlayStateChanged(bool isPlaying)
         {
             if (_playStateChanged != IntPtr.Zero)
-                Marshal.GetDelegateForFunctionPointer<PlayStateCallback>(_playStateChanged)(isPlaying);
+                ((delegate* unmanaged[Cdecl]<byte, void>)_playStateChanged)(isPlaying ? (byte)1 : (byte)0);
         }
 
         public void RaisePlayTimeChanged(long time)
         {
             if (_playTimeChanged != IntPtr.Zero)
-                Marshal.GetDelegateForFunctionPointer<PlayTimeCallback>(_playTimeChanged)(time);
+                ((delegate* unmanaged[Cdecl]<long, void>)_playTimeChanged)(time);
         }
 
         public void RaiseFilterThumbnailLoaded(string filePath, Gdiplus.Bitmap* thumbnail)
         {
             if (_filterThumbnailLoaded != IntPtr.Zero)
-                Marshal.GetDelegateForFunctionPointer<ThumbnailCallback>(_filterThumbnailLoaded)(NativeInterop.NativeString.Create(filePath), &thumbnail);
+                ((delegate* unmanaged[Cdecl]<NativeInterop.NativeString*, Gdiplus.Bitmap**, void>)_filterThumbnailLoaded)(NativeInterop.NativeString.Create(filePath), &thumbnail);
         }
 
         public void RaiseBackgroundThumbnailLoaded(string filePath, Gdiplus.Bitmap* thumbnail)
         {
             if (_backgroundThumbnailLoaded != IntPtr.Zero)
-                Marshal.GetDelegateForFunctionPointer<ThumbnailCallback>(_backgroundThumbnailLoaded)(NativeInterop.NativeString.Create(filePath), &thumbnail);
+                ((delegate* unmanaged[Cdecl]<NativeInterop.NativeString*, Gdiplus.Bitmap**, void>)_backgroundThumbnailLoaded)(NativeInterop.NativeString.Create(filePath), &thumbnail);
         }
 
         /// <summary>
@@ -62,15 +61,9 @@ namespace EditorMediaLib
             if (_highFrameRateMediaAdded == IntPtr.Zero)
                 return false;
             bool remember = rememberSelection;
-            bool adjust = Marshal.GetDelegateForFunctionPointer<HighFrameRateCallback>(_highFrameRateMediaAdded)(&remember, priorEditingRate, potentialNewEditingRate);
+            bool adjust = ((delegate* unmanaged[Cdecl]<bool*, int, int, byte>)_highFrameRateMediaAdded)(&remember, priorEditingRate, potentialNewEditingRate) != 0;
             rememberSelection = remember;
             return adjust;
         }
-
-        private delegate void PlayStateCallback([MarshalAs(UnmanagedType.U1)] bool isPlaying);
-        private delegate void PlayTimeCallback(long time);
-        private delegate void ThumbnailCallback(NativeInterop.NativeString* filePath, Gdiplus.Bitmap** thumbnail);
-        [return: MarshalAs(UnmanagedType.U1)]
-        private delegate bool HighFrameRateCallback(bool* rememberSelection, int priorEditingRate, int potentialNewEditingRate);
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for the native editor engine: the canvas. It keeps the zoom callback that the canvas gate
 // registers and calls it when the engine changes the zoom.
 using System;
-using System.Runtime.InteropServices;
 
 namespace EditorMediaLib
 {
@@ -22,9 +21,7 @@ namespace EditorMediaLib
         public void RaiseZoomUpdated(double level, bool shrinkToFit)
         {
             if (_zoomUpdated != IntPtr.Zero)
-                Marshal.GetDelegateForFunctionPointer<ZoomCallback>(_zoomUpdated)(level, shrinkToFit);
+                ((delegate* unmanaged[Cdecl]<double, byte, void>)_zoomUpdated)(level, shrinkToFit ? (byte)1 : (byte)0);
         }
-
-        private delegate void ZoomCallback(double level, [MarshalAs(UnmanagedType.U1)] bool shrinkToFit);
     }
 }

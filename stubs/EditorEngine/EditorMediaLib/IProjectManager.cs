@@ -1,7 +1,6 @@
 // Stand-in for the native editor engine: the project manager. It keeps the callbacks that the gates
 // register and calls them when the engine reports audio sync, an edit rate change or an in-product ad.
 using System;
-using System.Runtime.InteropServices;
 
 namespace EditorMediaLib
 {
@@ -38,38 +37,33 @@ namespace EditorMediaLib
         public void RaiseAudioSyncStarted()
         {
             if (_audioSyncStarted != IntPtr.Zero)
-                Marshal.GetDelegateForFunctionPointer<VoidCallback>(_audioSyncStarted)();
+                ((delegate* unmanaged[Cdecl]<void>)_audioSyncStarted)();
         }
 
         public void RaiseAudioSyncProgressChanged(int progress)
         {
             if (_audioSyncProgressChanged != IntPtr.Zero)
-                Marshal.GetDelegateForFunctionPointer<IntCallback>(_audioSyncProgressChanged)(progress);
+                ((delegate* unmanaged[Cdecl]<int, void>)_audioSyncProgressChanged)(progress);
         }
 
         public void RaiseAudioSyncFinished(int status)
         {
             if (_audioSyncFinished != IntPtr.Zero)
-                Marshal.GetDelegateForFunctionPointer<IntCallback>(_audioSyncFinished)(status);
+                ((delegate* unmanaged[Cdecl]<int, void>)_audioSyncFinished)(status);
         }
 
         public void RaiseEditRateChanged(int numerator, int denominator)
         {
             var rate = new boost.li(numerator, denominator);
             if (_editRateChanged != IntPtr.Zero)
-                Marshal.GetDelegateForFunctionPointer<RateCallback>(_editRateChanged)(&rate);
+                ((delegate* unmanaged[Cdecl]<boost.li*, void>)_editRateChanged)(&rate);
         }
 
         public void RaiseInProductAD(long hMainWnd, string imagePath)
         {
             if (_openInProductAD != IntPtr.Zero)
-                Marshal.GetDelegateForFunctionPointer<OpenDialogCallback>(_openInProductAD)(
+                ((delegate* unmanaged[Cdecl]<long, IntPtr, void>)_openInProductAD)(
                     hMainWnd, (IntPtr)std.basic_string<char, std.char_traits<char>, std.allocator<char>>.Create(imagePath));
         }
-
-        private delegate void VoidCallback();
-        private delegate void IntCallback(int value);
-        private delegate void RateCallback(boost.li* rate);
-        private delegate void OpenDialogCallback(long hMainWnd, IntPtr imagePath);
     }
 }

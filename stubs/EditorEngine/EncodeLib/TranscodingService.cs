@@ -41,20 +41,17 @@ namespace EncodeLib
 
         public void RaiseProgress(int progress)
         {
-            Marshal.GetDelegateForFunctionPointer<IntCallback>(_progress)(progress);
+            ((delegate* unmanaged[Cdecl]<int, void>)_progress)(progress);
         }
 
         public void RaiseRenderError(int errorCode, string message)
         {
-            Marshal.GetDelegateForFunctionPointer<RenderErrorCallback>(_renderError)(errorCode, NativeInterop.NativeString.Create(message));
+            ((delegate* unmanaged[Cdecl]<int, NativeInterop.NativeString*, void>)_renderError)(errorCode, NativeInterop.NativeString.Create(message));
         }
 
         public void RaiseEncodeError(int errorCode)
         {
-            Marshal.GetDelegateForFunctionPointer<IntCallback>(_encodeError)(errorCode);
+            ((delegate* unmanaged[Cdecl]<int, void>)_encodeError)(errorCode);
         }
-
-        private delegate void IntCallback(int value);
-        private delegate void RenderErrorCallback(int errorCode, NativeInterop.NativeString* message);
     }
 }
