@@ -1,5 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Threading.Tasks;
+using System.Windows.Media.Imaging;
 using EditorMediaLib;
 using Gdiplus;
 using InteropDependencies.Thumbnail;
@@ -17,11 +19,25 @@ public partial class BridgeGate
       _filterThumbnailLoadedDelegate = FilterThumbnailLoadedHandler;
       _backgroundThumbnailLoadedDelegate = BackgroundThumbnailLoadedHandler;
       _highFrameRateMediaAddedDelegate = HighFrameRateMediaAddedHandler;
+      _lookMultiThumbnailLoaderHelper = new MultiThumbnailLoaderHelper();
       _bridge->SetCallbacks(Marshal.GetFunctionPointerForDelegate(_playStateChangedDelegate),
         Marshal.GetFunctionPointerForDelegate(_playTimeChangedDelegate),
         Marshal.GetFunctionPointerForDelegate(_filterThumbnailLoadedDelegate),
         Marshal.GetFunctionPointerForDelegate(_backgroundThumbnailLoadedDelegate),
         Marshal.GetFunctionPointerForDelegate(_highFrameRateMediaAddedDelegate));
+    }
+
+    /// <summary>
+    /// The task completes with the frozen thumbnail when the engine has loaded it, or fails with
+    /// the engine's error.
+    /// </summary>
+    public unsafe Task<BitmapSource> LoadLookThumbnailAsync(string lookFilePath)
+    {
+      TaskCompletionSource<BitmapSource> taskCompletionSource = new TaskCompletionSource<BitmapSource>();
+      Tuple<ThumbnailLoadedDelegate, ThumbnailFailedDelegate> callbacks = _lookMultiThumbnailLoaderHelper.AddTask(taskCompletionSource);
+      _bridge->LoadLookThumbnail(NativeString.Create(lookFilePath), Marshal.GetFunctionPointerForDelegate(callbacks.Item1),
+        Marshal.GetFunctionPointerForDelegate(callbacks.Item2));
+      return taskCompletionSource.Task;
     }
 
     private unsafe void already_managed_to_native()

@@ -1,6 +1,6 @@
 // Stand-in for the native editor engine: the bridge between the editor and its player. It keeps the
 // callbacks that the bridge gate registers and calls them on play state and time changes, on
-// high-frame-rate media and when a filter or background thumbnail is loaded.
+// high-frame-rate media and when a filter, background or look thumbnail is loaded.
 using System;
 
 namespace EditorMediaLib
@@ -12,6 +12,10 @@ namespace EditorMediaLib
         private IntPtr _filterThumbnailLoaded;
         private IntPtr _backgroundThumbnailLoaded;
         private IntPtr _highFrameRateMediaAdded;
+        private IntPtr _lookThumbnailLoaded;
+        private IntPtr _lookThumbnailFailed;
+
+        public NativeInterop.NativeString* LookFilePath;
 
         public static IBridge* Create()
         {
@@ -50,6 +54,23 @@ namespace EditorMediaLib
         {
             if (_backgroundThumbnailLoaded != IntPtr.Zero)
                 ((delegate* unmanaged[Cdecl]<NativeInterop.NativeString*, Gdiplus.Bitmap**, void>)_backgroundThumbnailLoaded)(NativeInterop.NativeString.Create(filePath), &thumbnail);
+        }
+
+        public void LoadLookThumbnail(NativeInterop.NativeString* lookFilePath, IntPtr loaded, IntPtr failed)
+        {
+            LookFilePath = lookFilePath;
+            _lookThumbnailLoaded = loaded;
+            _lookThumbnailFailed = failed;
+        }
+
+        public void RaiseLookThumbnailLoaded(Gdiplus.Bitmap* thumbnail)
+        {
+            ((delegate* unmanaged[Cdecl]<Gdiplus.Bitmap**, void>)_lookThumbnailLoaded)(&thumbnail);
+        }
+
+        public void RaiseLookThumbnailFailed(string error)
+        {
+            ((delegate* unmanaged[Cdecl]<NativeInterop.NativeString*, void>)_lookThumbnailFailed)(NativeInterop.NativeString.Create(error));
         }
 
         /// <summary>
