@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
 using EditorMediaLib;
@@ -19,7 +20,6 @@ public partial class BridgeGate
       _filterThumbnailLoadedDelegate = FilterThumbnailLoadedHandler;
       _backgroundThumbnailLoadedDelegate = BackgroundThumbnailLoadedHandler;
       _highFrameRateMediaAddedDelegate = HighFrameRateMediaAddedHandler;
-      _lookMultiThumbnailLoaderHelper = new MultiThumbnailLoaderHelper();
       _bridge->SetCallbacks(Marshal.GetFunctionPointerForDelegate(_playStateChangedDelegate),
         Marshal.GetFunctionPointerForDelegate(_playTimeChangedDelegate),
         Marshal.GetFunctionPointerForDelegate(_filterThumbnailLoadedDelegate),
@@ -34,7 +34,7 @@ public partial class BridgeGate
     public unsafe Task<BitmapSource> LoadLookThumbnailAsync(string lookFilePath)
     {
       TaskCompletionSource<BitmapSource> taskCompletionSource = new TaskCompletionSource<BitmapSource>();
-      Tuple<ThumbnailLoadedDelegate, ThumbnailFailedDelegate> callbacks = _lookMultiThumbnailLoaderHelper.AddTask(taskCompletionSource);
+      Tuple<ThumbnailLoadedDelegate, ThumbnailFailedDelegate> callbacks = LazyInitializer.EnsureInitialized(ref _lookMultiThumbnailLoaderHelper).AddTask(taskCompletionSource);
       _bridge->LoadLookThumbnail(NativeString.Create(lookFilePath), Marshal.GetFunctionPointerForDelegate(callbacks.Item1),
         Marshal.GetFunctionPointerForDelegate(callbacks.Item2));
       return taskCompletionSource.Task;
