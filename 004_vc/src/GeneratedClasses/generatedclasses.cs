@@ -1,7 +1,5 @@
-using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using System.Windows;
 
 namespace GeneratedClasses
 {
