@@ -1,0 +1,69 @@
+// Stand-in for the native editor engine: the project manager. It keeps the callbacks that the gates
+// register and calls them when the engine reports audio sync, an edit rate change or an in-product ad.
+using System;
+
+namespace EditorMediaLib
+{
+    public unsafe struct IProjectManager
+    {
+        private IntPtr _audioSyncStarted;
+        private IntPtr _audioSyncProgressChanged;
+        private IntPtr _audioSyncFinished;
+        private IntPtr _editRateChanged;
+        private IntPtr _openInProductAD;
+
+        public static IProjectManager* Create()
+        {
+            return Module1.New<IProjectManager>();
+        }
+
+        public void SetAudioSyncCallbacks(IntPtr started, IntPtr progressChanged, IntPtr finished)
+        {
+            _audioSyncStarted = started;
+            _audioSyncProgressChanged = progressChanged;
+            _audioSyncFinished = finished;
+        }
+
+        public void SetEditRateChangedCallback(IntPtr editRateChanged)
+        {
+            _editRateChanged = editRateChanged;
+        }
+
+        public void SetInProductADCallback(IntPtr openDialog)
+        {
+            _openInProductAD = openDialog;
+        }
+
+        public void RaiseAudioSyncStarted()
+        {
+            if (_audioSyncStarted != IntPtr.Zero)
+                ((delegate* unmanaged[Cdecl]<void>)_audioSyncStarted)();
+        }
+
+        public void RaiseAudioSyncProgressChanged(int progress)
+        {
+            if (_audioSyncProgressChanged != IntPtr.Zero)
+                ((delegate* unmanaged[Cdecl]<int, void>)_audioSyncProgressChanged)(progress);
+        }
+
+        public void RaiseAudioSyncFinished(int status)
+        {
+            if (_audioSyncFinished != IntPtr.Zero)
+                ((delegate* unmanaged[Cdecl]<int, void>)_audioSyncFinished)(status);
+        }
+
+        public void RaiseEditRateChanged(int numerator, int denominator)
+        {
+            var rate = new boost.li(numerator, denominator);
+            if (_editRateChanged != IntPtr.Zero)
+                ((delegate* unmanaged[Cdecl]<boost.li*, void>)_editRateChanged)(&rate);
+        }
+
+        public void RaiseInProductAD(long hMainWnd, string imagePath)
+        {
+            if (_openInProductAD != IntPtr.Zero)
+                ((delegate* unmanaged[Cdecl]<long, IntPtr, void>)_openInProductAD)(
+                    hMainWnd, (IntPtr)std.basic_string<char, std.char_traits<char>, std.allocator<char>>.Create(imagePath));
+        }
+    }
+}
