@@ -1,4 +1,3 @@
-using Services.Impl;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -1078,7 +1077,7 @@ namespace Identity.Product.Services.Impl
 				// closes the window.
 				if (_profile.License.KeyType == License.KeyTypeEnum.MultiUser)
 				{
-					activated = _unlocker.Activate(_profile.Token.ObsaDexId, _profile.Token.AccessToken);
+					activated = _unlocker.Activate(_profile.Token.AccessToken, _profile.Token.ObsaDexId);
 				}
 
 				if (activated)
@@ -1595,9 +1594,9 @@ namespace Identity.Product.Services.Impl
 		public void ShowIdentityWindowAtStartUp()
 		{
 			var viewStateToDisplay = _viewStateController.StartUpWindowType();
-			// NoWindow means nothing is shown at startup; any other value must have an entry in
+			// None means nothing is shown at startup; any other value must have an entry in
 			// WindowExhibitor.
-			if(viewStateToDisplay != global::Services.WindowEnum.NoWindow)
+			if(viewStateToDisplay != global::Services.WindowEnum.None)
 				WindowExhibitor[viewStateToDisplay]();
 		}
 

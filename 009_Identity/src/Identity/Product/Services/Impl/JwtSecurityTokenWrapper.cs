@@ -1,0 +1,13 @@
+using System.IdentityModel.Tokens.Jwt;
+using System.Linq;
+
+namespace Identity.Product.Services.Impl
+{
+    internal class JwtSecurityTokenWrapper
+    {
+        public virtual string Claim(string jwt, string claimType)
+        {
+            return new JwtSecurityTokenHandler().ReadJwtToken(jwt).Claims.FirstOrDefault(c => c.Type == claimType)?.Value;
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using Identity.Product.Services.Interfaces;
+using Identity.Product.Services.Model;
+using ObsaDex.CloudServices.OAuthAccessTokenProvider;
+
+namespace Identity.Product.Services.Impl
+{
+    /// <summary>
+    /// Builds the model token from a fresh access token; the user's id is read from the JWT's subject.
+    /// </summary>
+    internal sealed class JwtToModelTokenConverter : IJwtToModelTokenConverter
+    {
+        private readonly JwtSecurityTokenWrapper _jwt;
+
+        public JwtToModelTokenConverter(JwtSecurityTokenWrapper jwt)
+        {
+            _jwt = jwt;
+        }
+
+        public Token Convert(ObsaDexAccessToken token)
+        {
+            bool.TryParse(token.IsActivated, out var isActivated);
+            return new Token
+            {
+                AccessToken = token.AccessToken,
+                RefreshToken = token.RefreshToken,
+                CreationTime = token.CreationTime,
+                ExpiresIn = token.ExpiresIn,
+                Scope = token.Scope,
+                TokenType = token.TokenType,
+                ObsaDexId = _jwt.Claim(token.AccessToken, "sub"),
+                IsActivated = isActivated
+            };
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Identity.Product.Services.Impl
+{
+    internal static class TokenConstants
+    {
+        public const string SnagitAccessTokenEnvVariable = "OBSADEX_ACCESS_TOKEN";
+    }
+}

@@ -1,0 +1,7 @@
+namespace Identity.Product.Services.Interfaces
+{
+    public interface IConnection
+    {
+        bool Available();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Identity.Product.Services.Model
+{
+    public enum UnlockContext
+    {
+        Other,
+        SingleKeyInCloud,
+        MultipleKeysInCloud
+    }
+}

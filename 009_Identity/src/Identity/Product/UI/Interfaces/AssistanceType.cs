@@ -1,0 +1,8 @@
+namespace Identity.Product.UI.Interfaces
+{
+    public enum AssistanceType
+    {
+        SignIn,
+        SoftwareKey
+    }
+}

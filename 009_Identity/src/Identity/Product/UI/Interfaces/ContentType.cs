@@ -1,0 +1,10 @@
+namespace Identity.Product.UI.Interfaces
+{
+    public enum ContentType
+    {
+        TrialWelcome,
+        TrialReminder,
+        TrialExpired,
+        KeyEntry
+    }
+}

@@ -1,0 +1,8 @@
+namespace Identity.Product.UI.Interfaces
+{
+    public interface IContent
+    {
+        string Title { get; }
+        string Text { get; }
+    }
+}

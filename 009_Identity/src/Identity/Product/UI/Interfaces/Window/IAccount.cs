@@ -1,0 +1,7 @@
+namespace Identity.Product.UI.Interfaces.Window
+{
+    public interface IAccount : IWindow
+    {
+        void ShowModeless();
+    }
+}

@@ -1,0 +1,6 @@
+namespace Identity.Product.UI.Interfaces.Window
+{
+    public interface IMessage : IWindow
+    {
+    }
+}

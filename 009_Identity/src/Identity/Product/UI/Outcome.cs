@@ -1,0 +1,11 @@
+namespace Identity.Product.UI
+{
+    public enum Outcome
+    {
+        Initial,
+        Ok,
+        Cancel,
+        Error,
+        Refused
+    }
+}

@@ -1,0 +1,50 @@
+using Identity.Product.Services.Interfaces;
+using Identity.Product.Services.Model;
+using Identity.Product.UI.Interfaces;
+using WPFCommonViewModel.ViewModel;
+
+namespace Identity.Product.UI.ViewModel
+{
+    public class ProfileViewModel : ViewModelBase
+    {
+        private string _productName;
+        private bool _loading;
+        private bool _registered;
+        private bool _signedIn;
+        private string _displayName;
+        private string _emailAddress;
+        private string _profilePictureUrl;
+
+        public ProfileViewModel(IAccountControllerImpl controller, IContentProvider provider)
+        {
+            Controller = controller;
+            Provider = provider;
+        }
+
+        protected IAccountControllerImpl Controller { get; }
+        protected IContentProvider Provider { get; }
+
+        public string ProductName { get => _productName; set => SetProperty(ref _productName, value); }
+        public bool Loading { get => _loading; set => SetProperty(ref _loading, value); }
+        public bool Registered { get => _registered; set => SetProperty(ref _registered, value); }
+        public bool SignedIn { get => _signedIn; set => SetProperty(ref _signedIn, value); }
+        public string DisplayName { get => _displayName; set => SetProperty(ref _displayName, value); }
+        public string EmailAddress { get => _emailAddress; set => SetProperty(ref _emailAddress, value); }
+        public string ProfilePictureUrl { get => _profilePictureUrl; set => SetProperty(ref _profilePictureUrl, value); }
+
+        public void Update(bool signedIn, string displayName, string emailAddress, string profilePictureUrl)
+        {
+            SignedIn = signedIn;
+            DisplayName = displayName;
+            EmailAddress = emailAddress;
+            ProfilePictureUrl = profilePictureUrl;
+            Loading = false;
+        }
+
+        public void Copy(UserProfile profile)
+        {
+            Registered = profile.IsRegistered;
+            Update(profile.IsSignedIn, profile.User.DisplayName, profile.User.EmailAddress, profile.User.ProfilePictureUrl);
+        }
+    }
+}

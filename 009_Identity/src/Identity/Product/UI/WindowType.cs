@@ -1,0 +1,10 @@
+namespace Identity.Product.UI
+{
+    public enum WindowType
+    {
+        Account,
+        Identity,
+        Message,
+        Selection
+    }
+}

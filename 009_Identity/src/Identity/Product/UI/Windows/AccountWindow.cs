@@ -1,0 +1,8 @@
+using Identity.Product.UI.Interfaces.Window;
+
+namespace Identity.Product.UI.Windows
+{
+    public class AccountWindow : IdentityWindowBase, IAccount
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using Identity.Product.UI.Interfaces.Window;
+using Identity.Product.UI.ViewModel;
+
+namespace Identity.Product.UI.Windows
+{
+    public class IdentityWindow : IdentityWindowBase, IIdentity
+    {
+        public void Update(bool signedIn, bool trialExpired, string displayName, string emailAddress, string profilePictureUrl)
+        {
+            if (!(ViewModel is IdentityViewModel vm))
+                return;
+            vm.SignedIn = signedIn;
+            vm.ProfileVm.Update(signedIn, displayName, emailAddress, profilePictureUrl);
+            vm.PurchaseVm.TrialExpired = trialExpired;
+        }
+
+        public void UpdateTrial(int trialLength, int trialDaysLeft, bool trialIsExtended, bool trialExpired)
+        {
+            if (ViewModel is IdentityViewModel vm)
+                vm.PurchaseVm.UpdateTrial(trialLength, trialDaysLeft, trialIsExtended, trialExpired);
+        }
+    }
+}

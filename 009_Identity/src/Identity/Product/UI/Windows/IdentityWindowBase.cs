@@ -1,0 +1,48 @@
+using System;
+using System.Windows;
+using Identity.Product.UI.Interfaces.Window;
+
+namespace Identity.Product.UI.Windows
+{
+    /// <summary>
+    /// A window whose view-model is its data context; ShowModal is true when it was closed with Ok.
+    /// </summary>
+    public abstract class IdentityWindowBase : Window, IWindow
+    {
+        protected IdentityWindowBase()
+        {
+            SizeToContent = SizeToContent.WidthAndHeight;
+            WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            ResizeMode = ResizeMode.NoResize;
+        }
+
+        public object ViewModel
+        {
+            get => DataContext;
+            set => DataContext = value;
+        }
+
+        public Outcome ModalResult { get; set; } = Outcome.Initial;
+
+        public bool ShowModal()
+        {
+            ShowDialog();
+            return ModalResult == Outcome.Ok;
+        }
+
+        public void ShowModeless()
+        {
+            Show();
+        }
+
+        public void BringToFront()
+        {
+            Activate();
+        }
+
+        public void InvokeOnMainThread(Action action)
+        {
+            Dispatcher.Invoke(action);
+        }
+    }
+}

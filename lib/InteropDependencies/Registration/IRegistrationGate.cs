@@ -1,0 +1,7 @@
+namespace InteropDependencies.Registration
+{
+    public interface IRegistrationGate
+    {
+        bool ResetTrial();
+    }
+}

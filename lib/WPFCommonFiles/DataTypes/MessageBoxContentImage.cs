@@ -1,0 +1,10 @@
+namespace WPFCommonFiles.DataTypes
+{
+    public enum MessageBoxContentImage
+    {
+        None,
+        Information,
+        Warning,
+        Error
+    }
+}

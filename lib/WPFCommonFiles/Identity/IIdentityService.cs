@@ -1,0 +1,7 @@
+namespace WPFCommonFiles.Identity
+{
+    public interface IIdentityService
+    {
+        void RefreshUserProfile();
+    }
+}

@@ -1,0 +1,9 @@
+using WPFCommonFiles.DataTypes;
+
+namespace WPFCommonFiles.Interfaces
+{
+    public interface IReusableDialogWrapper
+    {
+        void ShowModal(string message, MessageBoxContentImage image);
+    }
+}
