@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Identity.Product.Services.Model;
-using Identity.Product.UI.Controls;
 using Identity.Product.UI.Interfaces.Window;
 using Identity.Product.UI.ViewModel;
 
@@ -31,7 +30,6 @@ namespace Identity.Product.Services.Interfaces
         IIdentity GetIdentityWindow();
         Task SendKeyAsync();
         void SetServerEnvironment(AccountController.ServerEnum server);
-        void SetSignInControl(SignInControl signInControl);
         void SignInToAccountAsync();
         void SignInToRetrieveKey();
         bool SignOutOfAccount(bool signOutOfBrowser);

@@ -6,8 +6,13 @@ namespace Identity.Product.UI.Controls
     /// <summary>
     /// The host's sign-in button area; it shows the ProfileViewModel the controller gives it as data context.
     /// </summary>
-    public class SignInControl : UserControl
+    public partial class SignInControl : UserControl
     {
+        public SignInControl()
+        {
+            InitializeComponent();
+        }
+
         public void BeginUpdate()
         {
             if (DataContext is ProfileViewModel vm)

@@ -1,20 +1,35 @@
 using System.Collections.ObjectModel;
+using System.Windows.Input;
 using Identity.Product.UI.Interfaces;
-using WPFCommonViewModel.ViewModel;
+using WPFCommonViewModel.Command;
 
 namespace Identity.Product.UI.ViewModel
 {
-    public class ItemSelectionViewModel : ViewModelBase
+    public class ItemSelectionViewModel : WindowViewModel
     {
         private Item _selectedItem;
+        private readonly RelayCommand _selectCommand;
 
         public ItemSelectionViewModel(IContentProvider provider)
         {
             ProductVm = new ProductViewModel(provider);
+            _selectCommand = new RelayCommand(() => RequestClose(Outcome.Ok), () => SelectedItem != null);
+            CancelCommand = new RelayCommand(() => RequestClose(Outcome.Cancel));
         }
 
         public ProductViewModel ProductVm { get; }
         public ObservableCollection<Item> Items { get; } = new ObservableCollection<Item>();
-        public Item SelectedItem { get => _selectedItem; set => SetProperty(ref _selectedItem, value); }
+        public ICommand SelectCommand => _selectCommand;
+        public ICommand CancelCommand { get; }
+
+        public Item SelectedItem
+        {
+            get => _selectedItem;
+            set
+            {
+                if (SetProperty(ref _selectedItem, value))
+                    _selectCommand.RaiseCanExecuteChanged();
+            }
+        }
     }
 }

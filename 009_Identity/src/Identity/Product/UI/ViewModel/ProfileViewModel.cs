@@ -1,6 +1,8 @@
+using System.Windows.Input;
 using Identity.Product.Services.Interfaces;
 using Identity.Product.Services.Model;
 using Identity.Product.UI.Interfaces;
+using WPFCommonViewModel.Command;
 using WPFCommonViewModel.ViewModel;
 
 namespace Identity.Product.UI.ViewModel
@@ -15,19 +17,25 @@ namespace Identity.Product.UI.ViewModel
         private string _emailAddress;
         private string _profilePictureUrl;
 
-        public ProfileViewModel(IAccountControllerImpl controller, IContentProvider provider)
+        public ProfileViewModel(IAccountControllerImpl controller, IUserAction userAction)
         {
-            Controller = controller;
-            Provider = provider;
+            SignInCommand = new RelayCommand(controller.SignInToAccountAsync);
+            SignOutCommand = new RelayCommand(() => controller.SignOutOfAccount(true));
+            MyAccountCommand = new RelayCommand(userAction.ShowMyAccount);
+            PurchaseCommand = new RelayCommand(userAction.Purchase);
         }
 
-        protected IAccountControllerImpl Controller { get; }
-        protected IContentProvider Provider { get; }
+        public ICommand SignInCommand { get; }
+        public ICommand SignOutCommand { get; }
+        public ICommand MyAccountCommand { get; }
+        public ICommand PurchaseCommand { get; }
 
         public string ProductName { get => _productName; set => SetProperty(ref _productName, value); }
         public bool Loading { get => _loading; set => SetProperty(ref _loading, value); }
-        public bool Registered { get => _registered; set => SetProperty(ref _registered, value); }
-        public bool SignedIn { get => _signedIn; set => SetProperty(ref _signedIn, value); }
+        public bool Registered { get => _registered; set { if (SetProperty(ref _registered, value)) OnPropertyChanged(nameof(Unregistered)); } }
+        public bool Unregistered => !_registered;
+        public bool SignedIn { get => _signedIn; set { if (SetProperty(ref _signedIn, value)) OnPropertyChanged(nameof(SignedOut)); } }
+        public bool SignedOut => !_signedIn;
         public string DisplayName { get => _displayName; set => SetProperty(ref _displayName, value); }
         public string EmailAddress { get => _emailAddress; set => SetProperty(ref _emailAddress, value); }
         public string ProfilePictureUrl { get => _profilePictureUrl; set => SetProperty(ref _profilePictureUrl, value); }

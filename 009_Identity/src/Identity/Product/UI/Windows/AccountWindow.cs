@@ -2,7 +2,11 @@ using Identity.Product.UI.Interfaces.Window;
 
 namespace Identity.Product.UI.Windows
 {
-    public class AccountWindow : IdentityWindowBase, IAccount
+    public partial class AccountWindow : IdentityWindowBase, IAccount
     {
+        public AccountWindow()
+        {
+            InitializeComponent();
+        }
     }
 }

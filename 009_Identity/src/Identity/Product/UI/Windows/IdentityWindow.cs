@@ -3,8 +3,13 @@ using Identity.Product.UI.ViewModel;
 
 namespace Identity.Product.UI.Windows
 {
-    public class IdentityWindow : IdentityWindowBase, IIdentity
+    public partial class IdentityWindow : IdentityWindowBase, IIdentity
     {
+        public IdentityWindow()
+        {
+            InitializeComponent();
+        }
+
         public void Update(bool signedIn, bool trialExpired, string displayName, string emailAddress, string profilePictureUrl)
         {
             if (!(ViewModel is IdentityViewModel vm))

@@ -1,11 +1,12 @@
 using System;
 using System.Windows;
 using Identity.Product.UI.Interfaces.Window;
+using Identity.Product.UI.ViewModel;
 
 namespace Identity.Product.UI.Windows
 {
     /// <summary>
-    /// A window whose view-model is its data context; ShowModal is true when it was closed with Ok.
+    /// A window whose view-model is its data context and may close it; ShowModal is true when it was closed with Ok.
     /// </summary>
     public abstract class IdentityWindowBase : Window, IWindow
     {
@@ -19,7 +20,14 @@ namespace Identity.Product.UI.Windows
         public object ViewModel
         {
             get => DataContext;
-            set => DataContext = value;
+            set
+            {
+                if (DataContext is WindowViewModel old)
+                    old.CloseRequested -= OnCloseRequested;
+                DataContext = value;
+                if (value is WindowViewModel vm)
+                    vm.CloseRequested += OnCloseRequested;
+            }
         }
 
         public Outcome ModalResult { get; set; } = Outcome.Initial;
@@ -43,6 +51,12 @@ namespace Identity.Product.UI.Windows
         public void InvokeOnMainThread(Action action)
         {
             Dispatcher.Invoke(action);
+        }
+
+        private void OnCloseRequested(object sender, Outcome outcome)
+        {
+            ModalResult = outcome;
+            Close();
         }
     }
 }

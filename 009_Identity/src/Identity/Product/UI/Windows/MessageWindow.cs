@@ -2,7 +2,11 @@ using Identity.Product.UI.Interfaces.Window;
 
 namespace Identity.Product.UI.Windows
 {
-    public class MessageWindow : IdentityWindowBase, IMessage
+    public partial class MessageWindow : IdentityWindowBase, IMessage
     {
+        public MessageWindow()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -3,8 +3,13 @@ using Identity.Product.UI.ViewModel;
 
 namespace Identity.Product.UI.Windows
 {
-    public class SelectionWindow : IdentityWindowBase, ISelection
+    public partial class SelectionWindow : IdentityWindowBase, ISelection
     {
+        public SelectionWindow()
+        {
+            InitializeComponent();
+        }
+
         public string SelectedItem => (ViewModel as ItemSelectionViewModel)?.SelectedItem?.Name;
     }
 }
