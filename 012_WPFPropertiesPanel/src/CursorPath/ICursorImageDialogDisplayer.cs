@@ -1,5 +1,3 @@
-using WPFCommonControls.Dialogs;
-using WPFPropertiesPanel.Image;
 
 namespace WPFPropertiesPanel.CursorPath
 {

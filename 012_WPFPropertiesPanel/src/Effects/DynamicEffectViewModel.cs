@@ -1,7 +1,6 @@
 using InteropDependencies.Effects;
 using InteropDependencies.Model;
 using InteropDependencies.PropertiesPanel;
-using InteropDependencies.PropertiesPanel.Enums;
 using InteropDependencies.Project;
 using Prism.Commands;
 using Prism.Mvvm;

@@ -5,12 +5,10 @@ using System.Linq;
 using System.Windows.Input;
 using InteropDependencies.Effects;
 using InteropDependencies.PropertiesPanel;
-using InteropDependencies.PropertiesPanel.Enums;
 using InteropDependencies.Project;
 using Prism.Commands;
 using Prism.Mvvm;
 using Theming.Colors;
-using WPFCommonFiles.AttachedBehaviors;
 using WPFCommonFiles.DataTypes;
 using WPFCommonFiles.Effects;
 using WPFCommonFiles.Interfaces;
@@ -119,8 +117,8 @@ namespace WPFPropertiesPanel.FreezeRegion
 
             set
             {
-                // Null means the selection mixes values; it is sent to the effect as 0, so
-                // clearing to indeterminate also writes 0.
+                // Null means the selection mixes values; a null set here is sent to the effect as
+                // 0, so UpdateIndeterminateProperties clears to null through the field instead.
                 if (SetProperty(ref _invert, value))
                 {
                     _propertiesPanel.ChangeEffectIntPropertyValue(PropertyType.Invert, value == true ? 1 : 0,
@@ -312,8 +310,8 @@ namespace WPFPropertiesPanel.FreezeRegion
         private bool IsAlmostTheSame(double value, double defaultValue) => Math.Abs(value - defaultValue) < 1e-8;
 
         /// <summary>
-        /// Shape is cleared through the field so None is never written to the effect, while Invert
-        /// and FreezeEndFrame go through their setters, which do write 0 to it.
+        /// Shape, Invert and FreezeEndFrame are cleared through their fields, so a refresh writes
+        /// nothing to the effect.
         /// </summary>
         public void UpdateIndeterminateProperties(IEnumerable<PropertyType> indeterminateProperties)
         {
@@ -330,12 +328,14 @@ namespace WPFPropertiesPanel.FreezeRegion
 
             if (indeterminateProperties.Contains(PropertyType.Invert))
             {
-                Invert = null;
+                _invert = null;
+                RaisePropertyChanged(nameof(Invert));
             }
 
             if (indeterminateProperties.Contains(PropertyType.FreezeBehavior))
             {
-                FreezeEndFrame = null;
+                _freezeEndFrame = null;
+                RaisePropertyChanged(nameof(FreezeEndFrame));
             }
         }
 

@@ -5,7 +5,7 @@ namespace WPFPropertiesPanel.CursorPath
     /// <summary>
     /// Contract for cursor selection, refreshed by UI update events.
     /// </summary>
-    public interface ICursorSelectionViewModel
+    public interface ICursorSectionViewModel
     {
         void UpdateUI(UpdateUIEventArgs e);
     }

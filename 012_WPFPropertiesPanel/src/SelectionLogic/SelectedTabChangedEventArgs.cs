@@ -1,0 +1,8 @@
+using System;
+
+namespace WPFPropertiesPanel.SelectionLogic
+{
+    public class SelectedTabChangedEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace InteropDependencies.CursorPath
+{
+    public enum CursorPathInterpolaterType
+    {
+        EaseBoth,
+        EaseIn,
+        EaseOut,
+        EaseNone
+    }
+}

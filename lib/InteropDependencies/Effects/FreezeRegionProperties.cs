@@ -1,0 +1,7 @@
+namespace InteropDependencies.Effects
+{
+    public static class FreezeRegionProperties
+    {
+        public const string FreezeRegion = "FreezeRegion";
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using InteropDependencies.PathEdit;
+
+namespace InteropDependencies
+{
+    public interface IEditorInterop
+    {
+        event EventHandler<PathEditingModeChangedEventArgs> MediaPathEditingModeChanged;
+
+        IPathEditGate GetPathEditGate();
+    }
+}

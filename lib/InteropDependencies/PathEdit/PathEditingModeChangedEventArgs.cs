@@ -1,0 +1,8 @@
+using System;
+
+namespace InteropDependencies.PathEdit
+{
+    public class PathEditingModeChangedEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace InteropDependencies.PathEdit
+{
+    public enum PathInterpolaterType
+    {
+        None,
+        EaseBoth,
+        EaseIn,
+        EaseOut,
+        EaseNone
+    }
+}

@@ -1,0 +1,11 @@
+namespace InteropDependencies.PathEdit
+{
+    public enum PathLineType
+    {
+        None,
+        LinearInLinearOut,
+        LinearInCurvedOut,
+        CurvedInLinearOut,
+        CurvedInCurvedOut
+    }
+}

@@ -1,0 +1,6 @@
+namespace InteropDependencies.Project
+{
+    public interface IControlCommandCombiner
+    {
+    }
+}

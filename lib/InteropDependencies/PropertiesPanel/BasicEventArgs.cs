@@ -1,0 +1,9 @@
+using System;
+
+namespace InteropDependencies.PropertiesPanel
+{
+    public class BasicEventArgs : EventArgs
+    {
+        public bool AllowMediaPathEditing { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace InteropDependencies.QuickProperties
+{
+    public interface IQuickPropertyEditorQuickProperty
+    {
+    }
+}

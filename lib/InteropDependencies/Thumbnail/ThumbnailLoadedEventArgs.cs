@@ -1,0 +1,8 @@
+using System;
+
+namespace InteropDependencies.Thumbnail
+{
+    public class ThumbnailLoadedEventArgs : EventArgs
+    {
+    }
+}

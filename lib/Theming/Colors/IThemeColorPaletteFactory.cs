@@ -1,0 +1,6 @@
+namespace Theming.Colors
+{
+    public interface IThemeColorPaletteFactory
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace WPFCommonControls
+{
+    public enum Direction
+    {
+        None
+    }
+}

@@ -1,0 +1,6 @@
+namespace WPFCommonFiles.BlendMode
+{
+    public enum Modes
+    {
+    }
+}

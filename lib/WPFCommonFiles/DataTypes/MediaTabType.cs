@@ -1,0 +1,7 @@
+namespace WPFCommonFiles.DataTypes
+{
+    public enum MediaTabType
+    {
+        MediaPath
+    }
+}

@@ -1,0 +1,9 @@
+using InteropDependencies.Project;
+
+namespace WPFCommonFiles.Interfaces
+{
+    public interface IControlCommandCombinerProvider
+    {
+        IControlCommandCombiner ControlCommandCombiner { get; }
+    }
+}

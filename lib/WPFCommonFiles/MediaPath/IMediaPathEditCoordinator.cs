@@ -1,0 +1,9 @@
+namespace WPFCommonFiles.MediaPath
+{
+    public interface IMediaPathEditCoordinator
+    {
+        void ChangeEditMode();
+        bool CanChangeEditMode();
+        void TurnOffEditMode();
+    }
+}
