@@ -2,6 +2,7 @@ namespace WPFCommonFiles.DataTypes
 {
     public enum MediaTabType
     {
+        MEDIA,
         MediaPath
     }
 }
