@@ -8,5 +8,7 @@ namespace InteropDependencies
         event EventHandler<PathEditingModeChangedEventArgs> MediaPathEditingModeChanged;
 
         IPathEditGate GetPathEditGate();
+        void PreviewQuiz();
+        void SaveProject();
     }
 }

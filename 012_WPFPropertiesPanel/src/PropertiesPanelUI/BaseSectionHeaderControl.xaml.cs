@@ -163,9 +163,9 @@ namespace WPFPropertiesPanel.PropertiesPanelUI
             }
         }
 
-        public bool TitleExtension
+        public string TitleExtension
         {
-            get => (bool) GetValue(TitleExtensionProperty);
+            get => (string) GetValue(TitleExtensionProperty);
             set => SetValue(TitleExtensionProperty, value);
         }
 

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using Common;
 using WPFSharedFiles;
 
 namespace WPFPropertiesPanel.PropertiesPanelUI

@@ -4,5 +4,6 @@ namespace WPFPropertiesPanel.SelectionLogic
 {
     public class SelectedTabChangedEventArgs : EventArgs
     {
+        public int SelectedTabIndex { get; set; }
     }
 }

@@ -1315,11 +1315,13 @@ namespace WPFPropertiesPanel.ViewModel
             // UpdateUIHandler.
             CalloutSelectionStateViewModel.CalloutSelected = args.CalloutSelected;
 
-            // Width is set before Height and goes through the setters. With KeepAspectRatio on,
-            // the width change can scale the height before Height is assigned its own value. Each
-            // assignment can also call ChangeMediaSize.
-            Width = uiArgs.BaseArgs.Width;
-            Height = uiArgs.BaseArgs.Height;
+            // The model's size is written to the fields, not through the setters: the setters
+            // scale the other side when KeepAspectRatio is on and call ChangeMediaSize, and a
+            // refresh must neither resize the media nor end at another size than the model's.
+            _width = uiArgs.BaseArgs.Width;
+            _height = uiArgs.BaseArgs.Height;
+            OnPropertyChanged(nameof(Width));
+            OnPropertyChanged(nameof(Height));
             MediaWidthRevertable = uiArgs.BaseArgs.MediaWidthRevertable;
             MediaHeightRevertable = uiArgs.BaseArgs.MediaHeightRevertable;
 
@@ -1955,8 +1957,11 @@ namespace WPFPropertiesPanel.ViewModel
 
                         // Ensure consistency
                         vmQuestion.EnsureAddAnswerItem();
-                        Questions.Add(vmQuestion);
                     }
+
+                    // A question without answers is added too, so the collection keeps the
+                    // arguments' indexes.
+                    Questions.Add(vmQuestion);
                 }
             }
 

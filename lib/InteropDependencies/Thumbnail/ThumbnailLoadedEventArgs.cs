@@ -1,8 +1,12 @@
 using System;
+using System.Windows.Media.Imaging;
 
 namespace InteropDependencies.Thumbnail
 {
     public class ThumbnailLoadedEventArgs : EventArgs
     {
+        public ObjectId Id { get; set; }
+        public string RequestSource { get; set; }
+        public BitmapSource Thumbnail { get; set; }
     }
 }

@@ -2,6 +2,10 @@ namespace WPFCommonFiles.DataTypes
 {
     public enum PropertyCategory
     {
-        EFFECT_DEFINITION
+        EFFECT_DEFINITION,
+        PP_EFFECTORS,
+        PP_CALLOUTS,
+        Callout,
+        ShapeFill
     }
 }

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using InteropDependencies.Effects;
 using InteropDependencies.PropertiesPanel;
-using WPFCommonControls.Commands;
-using WPFCommonViewModel.Commands;
 using WPFPropertiesPanel.Effects;
 
 namespace WPFPropertiesPanel.ViewModel.AudioEffects

@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using InteropDependencies.Effects;
 using InteropDependencies.PropertiesPanel;
-using WPFCommonControls.Commands;
-using WPFCommonViewModel.Commands;
-using WPFCommonViewModel.Logging;
 using WPFPropertiesPanel.Effects;
 
 namespace WPFPropertiesPanel.ViewModel.AudioEffects

@@ -1,0 +1,9 @@
+namespace WPFPropertiesPanel.PlaceholderMedia
+{
+    public interface IPlaceholderMediaPropertiesViewModel
+    {
+        bool MultipleSelected { get; set; }
+        string Name { get; set; }
+        string Note { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace WPFPropertiesPanel.Presets
+{
+    public interface IPresetableAnnotationViewModel
+    {
+    }
+}

@@ -1,0 +1,56 @@
+using System.Windows.Media;
+using InteropDependencies;
+using InteropDependencies.PropertiesPanel;
+using WPFCommonFiles.Interfaces;
+using WPFCommonViewModel.ViewModel;
+
+namespace WPFPropertiesPanel.ViewModel
+{
+    /// <summary>
+    /// A selected marker; renaming it here renames it in the project.
+    /// </summary>
+    public class PropertiesPanelMarkerViewModel : ViewModelBase, IMarkerViewModel
+    {
+        private readonly IPropertiesPanel _propertiesPanel;
+
+        public PropertiesPanelMarkerViewModel(IPropertiesPanel propertiesPanel, ObjectId markerId, ObjectId mediaId, string markerName, string markerIdentifier)
+        {
+            _propertiesPanel = propertiesPanel;
+            MarkerId = markerId;
+            MediaId = mediaId;
+            _markerName = markerName;
+            MarkerIdentifier = markerIdentifier;
+        }
+
+        public ObjectId MarkerId { get; set; }
+        public ObjectId MediaId { get; set; }
+        public string MarkerIdentifier { get; set; }
+
+        private string _markerName;
+        public string MarkerName
+        {
+            get { return _markerName; }
+            set
+            {
+                if (SetProperty(ref _markerName, value))
+                {
+                    _propertiesPanel.ChangeMarkerName(MarkerId, MediaId, value);
+                }
+            }
+        }
+
+        private ImageSource _thumbnail;
+        public ImageSource Thumbnail
+        {
+            get { return _thumbnail; }
+            set { SetProperty(ref _thumbnail, value); }
+        }
+
+        private bool _isMarkerNameFocused;
+        public bool IsMarkerNameFocused
+        {
+            get { return _isMarkerNameFocused; }
+            set { SetProperty(ref _isMarkerNameFocused, value); }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace FeatureSwitching
+{
+    public static class FeatureSwitchNames
+    {
+        public const string AudiateSyncSingleMediaLocking = "AudiateSyncSingleMediaLocking";
+    }
+}

@@ -1,0 +1,7 @@
+namespace FeatureSwitching
+{
+    public interface ICamtasiaFeatureManager
+    {
+        bool IsFeatureEnabled(string featureSwitchName);
+    }
+}

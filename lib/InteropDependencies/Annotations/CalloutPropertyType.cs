@@ -1,0 +1,10 @@
+namespace InteropDependencies.Annotations
+{
+    public enum CalloutPropertyType
+    {
+        COLOR,
+        Fill,
+        Border,
+        BorderColor
+    }
+}

@@ -1,0 +1,10 @@
+namespace InteropDependencies.Annotations
+{
+    public enum CalloutType
+    {
+        CALLOUT_BLUR,
+        CALLOUT_HIGHLIGHT,
+        RemixCallout,
+        RemixShape
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace InteropDependencies.Annotations
+{
+    public class SketchMotionCalloutEventArgs : EventArgs
+    {
+    }
+}

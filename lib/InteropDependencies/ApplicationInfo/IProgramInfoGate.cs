@@ -1,0 +1,6 @@
+namespace InteropDependencies.ApplicationInfo
+{
+    public interface IProgramInfoGate
+    {
+    }
+}

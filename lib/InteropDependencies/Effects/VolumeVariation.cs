@@ -1,0 +1,6 @@
+namespace InteropDependencies.Effects
+{
+    public class VolumeVariation
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace InteropDependencies.ExternalWebAccess
+{
+    public enum HelpTopics
+    {
+        Audiate
+    }
+}

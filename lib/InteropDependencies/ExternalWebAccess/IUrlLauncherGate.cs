@@ -1,0 +1,7 @@
+namespace InteropDependencies.ExternalWebAccess
+{
+    public interface IUrlLauncherGate
+    {
+        void LaunchOnlineHelp(HelpTopics topic);
+    }
+}

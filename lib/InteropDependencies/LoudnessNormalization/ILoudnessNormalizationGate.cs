@@ -1,0 +1,9 @@
+using System;
+
+namespace InteropDependencies.LoudnessNormalization
+{
+    public interface ILoudnessNormalizationGate
+    {
+        event EventHandler ApplyLoudnessNormalizationChangedEvent;
+    }
+}

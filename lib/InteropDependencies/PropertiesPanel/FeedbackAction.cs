@@ -1,0 +1,7 @@
+namespace InteropDependencies.PropertiesPanel
+{
+    public enum FeedbackAction
+    {
+        Continue
+    }
+}

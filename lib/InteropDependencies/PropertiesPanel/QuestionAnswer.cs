@@ -1,0 +1,8 @@
+namespace InteropDependencies.PropertiesPanel
+{
+    public class QuestionAnswer
+    {
+        public string AnswerText { get; set; }
+        public bool IsCorrect { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace InteropDependencies.PropertiesPanel
+{
+    public enum QuestionType
+    {
+        Multiple_Choice,
+        True_False
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace InteropDependencies.PropertiesPanel
+{
+    public class QuizSelectionArgs : EventArgs
+    {
+    }
+}

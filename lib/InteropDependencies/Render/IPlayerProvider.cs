@@ -1,0 +1,7 @@
+namespace InteropDependencies.Render
+{
+    public interface IPlayerProvider
+    {
+        bool IsPlaying();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Theming.PickerControl
+{
+    public interface IThemePickerFactory
+    {
+        IThemePickerViewModel CreateCalloutThemePicker();
+    }
+}

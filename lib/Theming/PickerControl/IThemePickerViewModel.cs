@@ -1,0 +1,6 @@
+namespace Theming.PickerControl
+{
+    public interface IThemePickerViewModel
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace WPFCommonFiles.DataTypes
+{
+    public enum CalloutStyle
+    {
+        Basic,
+        Urban,
+        Bold,
+        Abstract,
+        Mixed
+    }
+}

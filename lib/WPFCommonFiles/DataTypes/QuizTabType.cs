@@ -1,0 +1,8 @@
+namespace WPFCommonFiles.DataTypes
+{
+    public enum QuizTabType
+    {
+        GENERAL,
+        QUESTIONS
+    }
+}

@@ -1,0 +1,8 @@
+namespace WPFCommonFiles.DataTypes
+{
+    public enum RemixCalloutFillStyle
+    {
+        Solid,
+        Gradient
+    }
+}

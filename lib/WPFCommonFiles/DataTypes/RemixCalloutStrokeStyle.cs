@@ -1,0 +1,16 @@
+namespace WPFCommonFiles.DataTypes
+{
+    public enum RemixCalloutStrokeStyle
+    {
+        Solid,
+        Dotted,
+        Dash,
+        LongDash,
+        DashDash,
+        LineSolid,
+        LineDashed,
+        LineDotted,
+        LineThickDash,
+        LineParallel
+    }
+}

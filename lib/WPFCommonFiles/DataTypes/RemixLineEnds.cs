@@ -1,0 +1,14 @@
+namespace WPFCommonFiles.DataTypes
+{
+    public enum RemixLineEnds
+    {
+        None,
+        Triangle,
+        CustomArrow,
+        Square,
+        Circle,
+        Bar,
+        Open,
+        ThickSquare
+    }
+}

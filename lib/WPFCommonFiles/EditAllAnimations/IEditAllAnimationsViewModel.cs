@@ -1,0 +1,9 @@
+using InteropDependencies.PropertiesPanel;
+
+namespace WPFCommonFiles.EditAllAnimations
+{
+    public interface IEditAllAnimationsViewModel
+    {
+        void UpdateEditAllAnimations(EditAllAnimationsEventArgs args);
+    }
+}

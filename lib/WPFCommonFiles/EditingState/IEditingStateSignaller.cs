@@ -1,0 +1,11 @@
+using System;
+
+namespace WPFCommonFiles.EditingState
+{
+    public interface IEditingStateSignaller
+    {
+        event EventHandler IsAudioEditingChanged;
+        bool IsAudioEditing { get; set; }
+        bool IsCursorTabShowing { get; set; }
+    }
+}

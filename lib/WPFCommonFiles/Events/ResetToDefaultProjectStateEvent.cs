@@ -1,0 +1,8 @@
+using Prism.Events;
+
+namespace WPFCommonFiles.Events
+{
+    public class ResetToDefaultProjectStateEvent : PubSubEvent
+    {
+    }
+}

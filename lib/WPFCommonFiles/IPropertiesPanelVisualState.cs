@@ -1,0 +1,7 @@
+namespace WPFCommonFiles
+{
+    public interface IPropertiesPanelVisualState
+    {
+        bool IsPanelOpen { get; set; }
+    }
+}

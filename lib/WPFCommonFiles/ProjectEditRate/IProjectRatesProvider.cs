@@ -1,0 +1,6 @@
+namespace WPFCommonFiles.ProjectEditRate
+{
+    public interface IProjectRatesProvider
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace WPFCommonFiles.Transitions.Data
+{
+    public class Transition
+    {
+        public string Name { get; set; }
+    }
+}
