@@ -22,12 +22,10 @@ namespace WPFPropertiesPanel.ViewModel.VisualEffects
             _propertiesPanel = propertiesPanel ?? throw new ArgumentNullException(nameof(propertiesPanel));
             _propertySetterProvider = propertySetterProvider ?? throw new ArgumentNullException(nameof(propertySetterProvider));
             BypassableEffectViewModel = new BypassableEffectViewModel(_propertiesPanel, EffectDef);
-            PropertiesExpander = new PropertiesExpander();
         }
 
         public EffectDef EffectDef => EffectCollections.GlowDef;
         public IBypassableEffectViewModel BypassableEffectViewModel { get; }
-        public IPropertiesExpander PropertiesExpander { get; }
 
         private double _intensity;
         public double Intensity
