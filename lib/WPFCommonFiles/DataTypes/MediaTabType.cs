@@ -1,0 +1,9 @@
+namespace WPFCommonFiles.DataTypes
+{
+    public enum MediaTabType
+    {
+        MEDIA,
+        MEDIA_TAB_TEXT,
+        MediaPath
+    }
+}
