@@ -1,16 +1,17 @@
+using System.Configuration;
 using System.Linq;
 
 namespace Zoom.ZoomAPI
 {
     public static class Endpoints
     {
-        private const string ZoomURL = @"https://zoom.us";
-        private const string ZoomAPIURL = @"https://api.zoom.us";
+        private static readonly string ZoomURL = ConfigurationManager.AppSettings["ZoomURL"] ?? @"https://zoom.us";
+        private static readonly string ZoomAPIURL = ConfigurationManager.AppSettings["ZoomAPIURL"] ?? @"https://api.zoom.us";
         
-        private const string AuthenticationEndpoint = ZoomURL + @"/oauth";
-        private const string AccessTokenEndpoint = ZoomURL + @"/oauth/token";
-        private const string UserRecordingsEndpoint = ZoomAPIURL + @"/v2/users/me/recordings";
-        private const string UserSummaryEndpoint = ZoomAPIURL + @"/v2/users/me";
+        private static readonly string AuthenticationEndpoint = ZoomURL + @"/oauth";
+        private static readonly string AccessTokenEndpoint = ZoomURL + @"/oauth/token";
+        private static readonly string UserRecordingsEndpoint = ZoomAPIURL + @"/v2/users/me/recordings";
+        private static readonly string UserSummaryEndpoint = ZoomAPIURL + @"/v2/users/me";
 
         public static string LoginURL(string codeChallenge)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
@@ -22,7 +23,7 @@ namespace Zoom.ZoomAPI
 
             // Builds the URL inline rather than through Endpoints, and returns the raw body
             // whatever the status code, so error JSON comes back as if it were data.
-            string meetingRecordingsUrl = $"https://api.zoom.us/v2/meetings/{meetingID}/recordings";
+            string meetingRecordingsUrl = $"{ConfigurationManager.AppSettings["ZoomAPIURL"] ?? "https://api.zoom.us"}/v2/meetings/{meetingID}/recordings";
             var request = new HttpRequestMessage(HttpMethod.Get, meetingRecordingsUrl);
             request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", accessToken);
 

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Zoom.Authentication
+{
+    public interface IZoomAuthenticationManager
+    {
+        Task<string> GetAccessTokenAsync();
+    }
+}

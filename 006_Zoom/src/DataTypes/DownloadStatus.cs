@@ -1,0 +1,10 @@
+namespace Zoom.DataTypes
+{
+    public enum DownloadStatus
+    {
+        ReadyToDownload,
+        Downloading,
+        Downloaded,
+        Failed
+    }
+}

@@ -1,0 +1,11 @@
+namespace Zoom.DataTypes
+{
+    public enum SearchDuration
+    {
+        OneWeek,
+        OneMonth,
+        ThreeMonths,
+        SixMonths,
+        OneYear
+    }
+}
