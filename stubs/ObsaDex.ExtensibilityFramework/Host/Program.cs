@@ -26,7 +26,16 @@ namespace ObsaDex.ExtensibilityFramework.Host
             string importFolder = Path.GetFullPath(args.Length > 1 ? args[1] : "Imported");
 
             Assembly assembly = Assembly.LoadFrom(Path.GetFullPath(args[0]));
-            Type pluginType = assembly.GetTypes().Single(t => typeof(ObsaDexPlugin).IsAssignableFrom(t) && t.GetCustomAttribute<PluginMetadataAttribute>() != null);
+            Type[] types;
+            try
+            {
+                types = assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                types = ex.Types.Where(t => t != null).ToArray();
+            }
+            Type pluginType = types.Single(t => t.IsDefined(typeof(PluginMetadataAttribute)) && typeof(ObsaDexPlugin).IsAssignableFrom(t));
             var metadata = pluginType.GetCustomAttribute<PluginMetadataAttribute>();
             var plugin = (ObsaDexPlugin)Activator.CreateInstance(pluginType);
             Console.WriteLine($"Plug-in {plugin.Name} {metadata.Id} version {metadata.Version}");
