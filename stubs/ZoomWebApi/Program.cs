@@ -7,10 +7,10 @@ namespace ZoomWebApi
 {
     public static class Program
     {
-        public static void Main(string[] args)
+        public static void Main()
         {
-            string baseUrl = args.Length > 0 ? args[0] : "http://127.0.0.1:18080";
-            string dataFile = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meetings.json");
+            string baseUrl = "http://127.0.0.1:18080";
+            string dataFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meetings.json");
             using (var server = new WebApiServer(baseUrl, dataFile))
             {
                 server.Start();

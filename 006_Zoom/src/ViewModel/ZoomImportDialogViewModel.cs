@@ -33,7 +33,6 @@ namespace Zoom.ViewModel
         private bool _isSignedIn;
         private string _displayName;
         private SearchDuration _selectedSearchDuration = SearchDuration.OneMonth;
-        private bool _isSearching;
         private bool _isDownloading;
         private DownloadViewModel _download;
         private string _errorText;
@@ -87,12 +86,6 @@ namespace Zoom.ViewModel
 
         public ObservableCollection<MeetingViewModel> Meetings { get; } = new ObservableCollection<MeetingViewModel>();
 
-        public bool IsSearching
-        {
-            get => _isSearching;
-            private set => SetProperty(ref _isSearching, value);
-        }
-
         public bool IsDownloading
         {
             get => _isDownloading;
@@ -136,7 +129,7 @@ namespace Zoom.ViewModel
         /// <summary>
         /// Stops a running search and lists the meetings of the selected search duration, newest window first.
         /// </summary>
-        public async Task SearchAsync()
+        private async Task SearchAsync()
         {
             _searchCancellation.Cancel();
             await _searchTask;
@@ -148,7 +141,6 @@ namespace Zoom.ViewModel
 
         private async Task SearchMeetingsAsync(CancellationToken cancellationToken)
         {
-            IsSearching = true;
             try
             {
                 await _recordingsAPI.GetMeetingsAsync(SelectedSearchDuration, AddMeetings, cancellationToken);
@@ -159,10 +151,6 @@ namespace Zoom.ViewModel
             catch (Exception ex)
             {
                 ErrorText = ErrorGeneral + " " + ex.Message;
-            }
-            finally
-            {
-                IsSearching = false;
             }
         }
 

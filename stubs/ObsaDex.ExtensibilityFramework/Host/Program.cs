@@ -39,14 +39,7 @@ namespace ObsaDex.ExtensibilityFramework.Host
             var metadata = pluginType.GetCustomAttribute<PluginMetadataAttribute>();
             var plugin = (ObsaDexPlugin)Activator.CreateInstance(pluginType);
             Console.WriteLine($"Plug-in {plugin.Name} {metadata.Id} version {metadata.Version}");
-            try
-            {
-                Console.WriteLine($"Icon {plugin.PluginIcon.Width}x{plugin.PluginIcon.Height}");
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine("Icon not loaded: " + ex.Message);
-            }
+            Console.WriteLine($"Icon {plugin.PluginIcon.Width}x{plugin.PluginIcon.Height}");
 
             var modules = plugin.Load(new AppContextProvider()).ToList();
             foreach (IFeatureModule module in modules)
