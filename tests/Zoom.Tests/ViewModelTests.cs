@@ -22,12 +22,12 @@ namespace Zoom.Tests
             bool completed = false;
             viewModel.DownloadCompleted += (sender, e) => completed = true;
 
-            viewModel.SelectedSearchDuration = SearchDuration.OneMonth;
+            viewModel.SelectedSearchDuration = SearchDuration.ThreeMonths;
             await viewModel.SignInAsync();
 
             Assert.True(viewModel.IsSignedIn);
             Assert.Equal("Jill Chill", viewModel.DisplayName);
-            Assert.Equal(new[] { "A", "B", "C" }, viewModel.Meetings.Select(meeting => meeting.UUID));
+            Assert.Equal(new[] { "A", "B", "C", "D" }, viewModel.Meetings.Select(meeting => meeting.UUID));
 
             MeetingViewModel meetingC = viewModel.Meetings[2];
             meetingC.IsSelected = true;
