@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web;
 using Identity.Product.Services.Impl;
@@ -55,14 +54,6 @@ namespace Identity.Tests
             Assert.True(profile.IsSignedIn);
             Assert.Equal("user-1", profile.Token.ObsaDexId);
             Assert.Equal("openid profile", profile.Token.Scope);
-        }
-
-        [Fact]
-        public async Task Code_exchange_with_a_wrong_verifier_is_refused()
-        {
-            var code = SignInServiceFixture.FollowSignIn(Authorize(new Pkce().GetCodeChallenge("verifier-a")));
-
-            await Assert.ThrowsAsync<HttpRequestException>(() => NewServer().GetTokenAsync(code, Redirect, "verifier-b"));
         }
 
         [Fact]

@@ -18,18 +18,18 @@ namespace Identity.Tests
     {
         public const string ClientId = "editor";
 
+        private readonly SignInServer _server;
+
         public SignInServiceFixture()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             var port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            Server = new SignInServer(ClientId, "user-1", "Test User", "test@vendor.example");
-            Server.Start(port);
-            Environment.SetEnvironmentVariable("IDENTITY_SERVER_ADDRESS", Server.BaseAddress.ToString());
+            _server = new SignInServer(ClientId, "user-1", "Test User", "test@vendor.example");
+            _server.Start(port);
+            Environment.SetEnvironmentVariable("IDENTITY_SERVER_ADDRESS", _server.BaseAddress.ToString());
         }
-
-        public SignInServer Server { get; }
 
         /// <summary>
         /// Plays the user in the browser: opens the sign-in address and returns the code from the redirect.
@@ -43,7 +43,7 @@ namespace Identity.Tests
 
         public void Dispose()
         {
-            Server.Dispose();
+            _server.Dispose();
         }
     }
 

@@ -2,9 +2,6 @@ namespace WPFCommonFiles.DataTypes
 {
     public enum MessageBoxContentImage
     {
-        None,
-        Information,
-        Warning,
-        Error
+        Warning
     }
 }

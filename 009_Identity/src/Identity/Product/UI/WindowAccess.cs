@@ -32,7 +32,7 @@ namespace Identity.Product.UI
             {
                 if (_window == null)
                 {
-                    var window = (T)_factory.Create(_type, _owned && _parentWindowProvider != null ? _parentWindowProvider() : IntPtr.Zero);
+                    var window = (T)_factory.Create(_type, _owned ? _parentWindowProvider() : IntPtr.Zero);
                     window.Closed += (sender, _) =>
                     {
                         if (ReferenceEquals(sender, _window))

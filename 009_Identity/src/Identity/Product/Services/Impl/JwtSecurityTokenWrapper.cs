@@ -3,9 +3,9 @@ using System.Linq;
 
 namespace Identity.Product.Services.Impl
 {
-    internal class JwtSecurityTokenWrapper
+    internal sealed class JwtSecurityTokenWrapper
     {
-        public virtual string Claim(string jwt, string claimType)
+        public string Claim(string jwt, string claimType)
         {
             return new JwtSecurityTokenHandler().ReadJwtToken(jwt).Claims.FirstOrDefault(c => c.Type == claimType)?.Value;
         }

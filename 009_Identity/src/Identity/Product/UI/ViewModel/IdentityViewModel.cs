@@ -17,9 +17,6 @@ namespace Identity.Product.UI.ViewModel
         private bool _waitingForSignIn;
         private string _key;
         private bool _keyRefused;
-        private bool _keyRegistered;
-        private bool _keyTypeIsSingleUser;
-        private bool _isUnlocked;
         private ViewState _currentViewState;
 
         public IdentityViewModel(IAccountControllerImpl controller, IContentProvider provider, IProductAction action)
@@ -91,10 +88,10 @@ namespace Identity.Product.UI.ViewModel
 
         public string OriginalKey { get; set; }
         public bool KeyRefused { get => _keyRefused; set => SetProperty(ref _keyRefused, value); }
-        public bool KeyRegistered { get => _keyRegistered; set => SetProperty(ref _keyRegistered, value); }
-        public bool KeyTypeIsSingleUser { get => _keyTypeIsSingleUser; set => SetProperty(ref _keyTypeIsSingleUser, value); }
+        public bool KeyRegistered { get; set; }
+        public bool KeyTypeIsSingleUser { get; set; }
         public bool AllowKeyPolling { get; set; }
-        public bool IsUnlocked { get => _isUnlocked; set => SetProperty(ref _isUnlocked, value); }
+        public bool IsUnlocked { get; set; }
         public ViewState InitialViewState { get; set; }
         public ViewState PriorViewState { get; set; }
 

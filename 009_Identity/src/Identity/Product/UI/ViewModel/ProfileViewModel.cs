@@ -15,7 +15,6 @@ namespace Identity.Product.UI.ViewModel
         private bool _signedIn;
         private string _displayName;
         private string _emailAddress;
-        private string _profilePictureUrl;
 
         public ProfileViewModel(IAccountControllerImpl controller, IUserAction userAction)
         {
@@ -38,14 +37,12 @@ namespace Identity.Product.UI.ViewModel
         public bool SignedOut => !_signedIn;
         public string DisplayName { get => _displayName; set => SetProperty(ref _displayName, value); }
         public string EmailAddress { get => _emailAddress; set => SetProperty(ref _emailAddress, value); }
-        public string ProfilePictureUrl { get => _profilePictureUrl; set => SetProperty(ref _profilePictureUrl, value); }
 
         public void Update(bool signedIn, string displayName, string emailAddress, string profilePictureUrl)
         {
             SignedIn = signedIn;
             DisplayName = displayName;
             EmailAddress = emailAddress;
-            ProfilePictureUrl = profilePictureUrl;
             Loading = false;
         }
 
