@@ -7,24 +7,21 @@ namespace Identity.Product.UI.ViewModel
     {
         private int _trialLength;
         private int _trialDaysLeft;
-        private bool _trialIsExtended;
         private bool _trialExpired;
 
         public int TrialLength { get => _trialLength; set => SetProperty(ref _trialLength, value); }
         public int TrialDaysLeft { get => _trialDaysLeft; set => SetProperty(ref _trialDaysLeft, value); }
-        public bool TrialIsExtended { get => _trialIsExtended; set => SetProperty(ref _trialIsExtended, value); }
         public bool TrialExpired { get => _trialExpired; set => SetProperty(ref _trialExpired, value); }
 
         public void Copy(UserProfile profile)
         {
-            UpdateTrial(profile.TrialLength, profile.TrialDaysLeft, profile.TrialIsExtended, profile.TrialExpired);
+            UpdateTrial(profile.TrialLength, profile.TrialDaysLeft, profile.TrialExpired);
         }
 
-        public void UpdateTrial(int trialLength, int trialDaysLeft, bool trialIsExtended, bool trialExpired)
+        public void UpdateTrial(int trialLength, int trialDaysLeft, bool trialExpired)
         {
             TrialLength = trialLength;
             TrialDaysLeft = trialDaysLeft;
-            TrialIsExtended = trialIsExtended;
             TrialExpired = trialExpired;
         }
     }

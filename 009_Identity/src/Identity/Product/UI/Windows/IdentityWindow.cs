@@ -22,7 +22,7 @@ namespace Identity.Product.UI.Windows
         public void UpdateTrial(int trialLength, int trialDaysLeft, bool trialIsExtended, bool trialExpired)
         {
             if (ViewModel is IdentityViewModel vm)
-                vm.PurchaseVm.UpdateTrial(trialLength, trialDaysLeft, trialIsExtended, trialExpired);
+                vm.PurchaseVm.UpdateTrial(trialLength, trialDaysLeft, trialExpired);
         }
     }
 }
