@@ -27,14 +27,7 @@ namespace Identity.Product.Services.Impl
 
         public ViewState NextViewAfterSignIn(ViewState initialViewState)
         {
-            switch (initialViewState)
-            {
-                case ViewState.TrialWelcome:
-                case ViewState.SignedInWelcome_Showing_Account_Window:
-                    return ViewState.SignedInWelcome;
-                default:
-                    return initialViewState;
-            }
+            return initialViewState == ViewState.SignedInWelcome_Showing_Account_Window ? ViewState.SignedInWelcome : initialViewState;
         }
     }
 }
