@@ -95,6 +95,7 @@ namespace WPFRecorderInterop
 		{
 			var screenSets = RecorderSettings_GetScreenSettings(_recorderSettings);
 			ScreenSettings_SetMaxFrameRate(screenSets, frameRate);
+			RecorderSettings_SetScreenSettings(_recorderSettings, screenSets);
 			GC.KeepAlive(this);
 		}
 
@@ -115,6 +116,7 @@ namespace WPFRecorderInterop
 					break;
 				}
 			}
+			RecorderSettings_SetScreenSettings(_recorderSettings, screenSets);
 			GC.KeepAlive(this);
 		}
 

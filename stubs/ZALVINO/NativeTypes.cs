@@ -57,6 +57,7 @@ namespace ZALVINO
         public bool CaptureCamera;
         public bool CaptureMicrophone;
         public ScreenSettings Screen;
+        public ScreenSettings ScreenCopy;
     }
 
     public struct RecorderCallbackAdaptor

@@ -1,5 +1,6 @@
 // Stand-in for the native recorder SDK's functions (ZALVINO, also named GGRECORDER): it keeps the settings it is given in
-// native memory, and calls the registered error and volume callbacks when a test or an example raises them.
+// native memory, hands out the screen settings as a copy that takes effect when set back, and calls the registered error
+// and volume callbacks when a test or an example raises them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -42,7 +43,11 @@ namespace ZALVINO
 
         public static void RecorderSettings_SetCaptureMicrophone(RecorderSettings* settings, bool enable) => settings->CaptureMicrophone = enable;
 
-        public static ScreenSettings* RecorderSettings_GetScreenSettings(RecorderSettings* settings) => &settings->Screen;
+        public static ScreenSettings* RecorderSettings_GetScreenSettings(RecorderSettings* settings)
+        {
+            settings->ScreenCopy = settings->Screen;
+            return &settings->ScreenCopy;
+        }
 
         public static void RecorderSettings_SetScreenSettings(RecorderSettings* settings, ScreenSettings* screen) => settings->Screen = *screen;
 
