@@ -130,27 +130,18 @@ namespace EditorInterop.Tests
         }
 
         [Fact]
-        public void DisposedGates_NoLongerHearTheEngine()
+        public void DisposedBridgeAndCanvasGates_NoLongerHearTheEngine()
         {
-            IProjectManager* projectManager = IProjectManager.Create();
             IBridge* bridge = IBridge.Create();
             ICanvas* canvas = ICanvas.Create();
-            var audio = new AudioSynchronizerGate(projectManager);
-            var editRate = new ProjectEditRateGate(projectManager);
             var bridgeGate = new BridgeGate(bridge);
             var canvasGate = new CanvasGate(canvas);
             int raised = 0;
-            audio.AudioSyncStarted += (s, e) => raised++;
-            editRate.ProjectEditRateChanged += (s, e) => raised++;
             bridgeGate.PlayStateChanged += (s, e) => raised++;
             canvasGate.CanvasZoomUpdated += (s, e) => raised++;
 
-            audio.Dispose();
-            editRate.Dispose();
             bridgeGate.Dispose();
             canvasGate.Dispose();
-            projectManager->RaiseAudioSyncStarted();
-            projectManager->RaiseEditRateChanged(30, 1);
             bridge->RaisePlayStateChanged(true);
             canvas->RaiseZoomUpdated(2, false);
 

@@ -1,6 +1,6 @@
 // Stand-in for the native editor engine: the bridge between the editor and its player. It keeps the
-// callbacks that the bridge gate registers and calls them on play state and time changes, on
-// high-frame-rate media and when a filter or background thumbnail is loaded.
+// callbacks that the bridge gate registers and calls them on play state and time changes and on
+// high-frame-rate media.
 using System;
 
 namespace EditorMediaLib
@@ -38,18 +38,6 @@ namespace EditorMediaLib
         {
             if (_playTimeChanged != IntPtr.Zero)
                 ((delegate* unmanaged[Cdecl]<long, void>)_playTimeChanged)(time);
-        }
-
-        public void RaiseFilterThumbnailLoaded(string filePath, Gdiplus.Bitmap* thumbnail)
-        {
-            if (_filterThumbnailLoaded != IntPtr.Zero)
-                ((delegate* unmanaged[Cdecl]<NativeInterop.NativeString*, Gdiplus.Bitmap**, void>)_filterThumbnailLoaded)(NativeInterop.NativeString.Create(filePath), &thumbnail);
-        }
-
-        public void RaiseBackgroundThumbnailLoaded(string filePath, Gdiplus.Bitmap* thumbnail)
-        {
-            if (_backgroundThumbnailLoaded != IntPtr.Zero)
-                ((delegate* unmanaged[Cdecl]<NativeInterop.NativeString*, Gdiplus.Bitmap**, void>)_backgroundThumbnailLoaded)(NativeInterop.NativeString.Create(filePath), &thumbnail);
         }
 
         /// <summary>

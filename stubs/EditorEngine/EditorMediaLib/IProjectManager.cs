@@ -1,5 +1,5 @@
 // Stand-in for the native editor engine: the project manager. It keeps the callbacks that the gates
-// register and calls them when the engine reports audio sync, an edit rate change or an in-product ad.
+// register and calls them when the engine reports audio sync or an edit rate change.
 using System;
 
 namespace EditorMediaLib
@@ -57,13 +57,6 @@ namespace EditorMediaLib
             var rate = new boost.li(numerator, denominator);
             if (_editRateChanged != IntPtr.Zero)
                 ((delegate* unmanaged[Cdecl]<boost.li*, void>)_editRateChanged)(&rate);
-        }
-
-        public void RaiseInProductAD(long hMainWnd, string imagePath)
-        {
-            if (_openInProductAD != IntPtr.Zero)
-                ((delegate* unmanaged[Cdecl]<long, IntPtr, void>)_openInProductAD)(
-                    hMainWnd, (IntPtr)std.basic_string<char, std.char_traits<char>, std.allocator<char>>.Create(imagePath));
         }
     }
 }
