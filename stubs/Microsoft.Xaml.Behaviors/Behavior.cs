@@ -1,5 +1,4 @@
 // Stand-in for Microsoft.Xaml.Behaviors (not served by NuGet here): Behavior<T> with attach and detach.
-using System;
 using System.Windows;
 
 namespace Microsoft.Xaml.Behaviors
@@ -10,10 +9,6 @@ namespace Microsoft.Xaml.Behaviors
 
         public void Attach(DependencyObject dependencyObject)
         {
-            if (AssociatedObject != null)
-            {
-                throw new InvalidOperationException("The behavior is already attached.");
-            }
             AssociatedObject = (T)dependencyObject;
             OnAttached();
         }

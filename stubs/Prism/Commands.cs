@@ -57,22 +57,11 @@ namespace Prism.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        public IList<ICommand> RegisteredCommands => _commands.ToList();
-
         public void RegisterCommand(ICommand command)
         {
             _commands.Add(command);
             command.CanExecuteChanged += OnChildCanExecuteChanged;
             OnChildCanExecuteChanged(command, EventArgs.Empty);
-        }
-
-        public void UnregisterCommand(ICommand command)
-        {
-            if (_commands.Remove(command))
-            {
-                command.CanExecuteChanged -= OnChildCanExecuteChanged;
-                OnChildCanExecuteChanged(command, EventArgs.Empty);
-            }
         }
 
         public bool CanExecute(object parameter) => _commands.Count > 0 && _commands.All(c => c.CanExecute(parameter));
