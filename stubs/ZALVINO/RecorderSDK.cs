@@ -1,6 +1,6 @@
 // Stand-in for the native recorder SDK's functions (ZALVINO, also named GGRECORDER): it keeps the settings it is given in
-// native memory, hands out the screen settings as a copy that takes effect when set back, and calls the registered error
-// and volume callbacks when a test or an example raises them.
+// native memory, hands out the screen settings as a copy that takes effect when set back, and calls the registered volume
+// callback when a test or an example raises a peak.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -81,10 +81,8 @@ namespace ZALVINO
             }
         }
 
-        /// <summary>
-        /// The window the camera preview is drawn into, or zero when no preview is shown.
-        /// </summary>
-        public static IntPtr CameraPreviewWindow { get; private set; }
+        // The window the camera preview is drawn into, or zero when no preview is shown.
+        private static IntPtr CameraPreviewWindow;
 
         public static void CameraPreview_Show(IntPtr hwnd)
         {
@@ -153,24 +151,6 @@ namespace ZALVINO
 
         public static void RecorderManager_AddPeakListener(RecorderManager* manager, AudioPeakListener* listener) => manager->PeakListener = listener;
 
-        public static void RaiseRecorderError(recorderSDKError errorCode)
-        {
-            foreach (var l in Listeners())
-                ((delegate* unmanaged[Stdcall]<recorderSDKError, void>)l.RecorderError)(errorCode);
-        }
-
-        public static void RaiseWebcamError(webcamSDKError errorCode)
-        {
-            foreach (var l in Listeners())
-                ((delegate* unmanaged[Stdcall]<webcamSDKError, void>)l.WebcamError)(errorCode);
-        }
-
-        public static void RaiseTrecError(trecSDKError errorCode)
-        {
-            foreach (var l in Listeners())
-                ((delegate* unmanaged[Stdcall]<trecSDKError, void>)l.TrecError)(errorCode);
-        }
-
         public static void RaiseVolume(int volume, bool isSystemAudio)
         {
             var listeners = new List<AudioPeakListener>();
@@ -182,18 +162,6 @@ namespace ZALVINO
             }
             foreach (var l in listeners)
                 ((delegate* unmanaged[Stdcall]<int, byte, void>)l.VolumeUpdated)(volume, isSystemAudio ? (byte)1 : (byte)0);
-        }
-
-        private static List<RecorderCallbackAdaptor> Listeners()
-        {
-            var listeners = new List<RecorderCallbackAdaptor>();
-            lock (Managers)
-            {
-                foreach (RecorderManager* m in Managers)
-                    if (m->Listener != null)
-                        listeners.Add(*m->Listener);
-            }
-            return listeners;
         }
     }
 }
