@@ -4,8 +4,8 @@ namespace std
     public unsafe struct basic_string<TChar, TTraits, TAlloc>
         where TChar : unmanaged where TTraits : unmanaged where TAlloc : unmanaged
     {
-        internal sbyte* Data;
-        internal int Length;
+        public sbyte* Data;
+        public int Length;
     }
 
     public struct char_traits<TChar> where TChar : unmanaged
