@@ -42,7 +42,7 @@ namespace WPFPropertiesPanel.Tests
         }
 
         [Theory]
-        [InlineData(MediaTabType.MEDIA, 1)]
+        [InlineData(MediaTabType.MEDIA_TAB_TEXT, 1)]
         [InlineData(MediaTabType.MediaPath, 0)]
         public void TabChange_StopsEditingUnlessTheMediaPathTabIsShown(MediaTabType tab, int stops)
         {

@@ -20,18 +20,6 @@ namespace WPFPropertiesPanel.Tests
         }
 
         [Fact]
-        public void QuestionAndAnswerEdits_ReachThePanelForTheirIndexes()
-        {
-            _question.QuestionText = "Which?";
-            _question.QuestionText = "Which?";
-            var answer = new QuestionAnswers(_panel.Object, _question, 1);
-            answer.IsCorrect = true;
-
-            _panel.Verify(p => p.ChangeQuizQuestionProperty(2, nameof(QuizQuestion.QuestionText), "Which?"), Times.Once);
-            _panel.Verify(p => p.ChangeQuizAnswerProperty(2, 1, nameof(QuestionAnswers.IsCorrect), true), Times.Once);
-        }
-
-        [Fact]
         public void EnsureAddAnswerItem_KeepsOneNewAnswerRowLast_WhileThereIsRoom()
         {
             _question.QuestionAnswers.Add(new QuestionAnswers(_panel.Object, _question, 0) { IsAddAnswerItem = true });
@@ -40,11 +28,12 @@ namespace WPFPropertiesPanel.Tests
             _question.EnsureAddAnswerItem();
             Assert.Equal(new[] { false, true }, _question.QuestionAnswers.Select(a => a.IsAddAnswerItem));
 
-            _question.QuestionAnswers.Last().AnswerText = "Blue";
-            _panel.Verify(p => p.AddQuizAnswer(2, "Blue"), Times.Once);
+            _question.QuestionAnswers.Add(new QuestionAnswers(_panel.Object, _question, 2));
+            _question.EnsureAddAnswerItem();
             Assert.Equal(new[] { false, false, true }, _question.QuestionAnswers.Select(a => a.IsAddAnswerItem));
 
-            _question.QuestionAnswers.Last().AnswerText = "Red";
+            _question.QuestionAnswers.Last().IsAddAnswerItem = false;
+            _question.EnsureAddAnswerItem();
             Assert.Equal(3, _question.QuestionAnswers.Count);
             Assert.DoesNotContain(_question.QuestionAnswers, a => a.IsAddAnswerItem);
         }

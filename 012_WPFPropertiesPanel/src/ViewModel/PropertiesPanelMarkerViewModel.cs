@@ -7,18 +7,15 @@ using WPFCommonViewModel.ViewModel;
 namespace WPFPropertiesPanel.ViewModel
 {
     /// <summary>
-    /// A selected marker; renaming it here renames it in the project.
+    /// A selected marker as the properties panel shows it.
     /// </summary>
     public class PropertiesPanelMarkerViewModel : ViewModelBase, IMarkerViewModel
     {
-        private readonly IPropertiesPanel _propertiesPanel;
-
         public PropertiesPanelMarkerViewModel(IPropertiesPanel propertiesPanel, ObjectId markerId, ObjectId mediaId, string markerName, string markerIdentifier)
         {
-            _propertiesPanel = propertiesPanel;
             MarkerId = markerId;
             MediaId = mediaId;
-            _markerName = markerName;
+            MarkerName = markerName;
             MarkerIdentifier = markerIdentifier;
         }
 
@@ -30,13 +27,7 @@ namespace WPFPropertiesPanel.ViewModel
         public string MarkerName
         {
             get { return _markerName; }
-            set
-            {
-                if (SetProperty(ref _markerName, value))
-                {
-                    _propertiesPanel.ChangeMarkerName(MarkerId, MediaId, value);
-                }
-            }
+            set { SetProperty(ref _markerName, value); }
         }
 
         private ImageSource _thumbnail;

@@ -3,17 +3,14 @@ using WPFCommonViewModel.ViewModel;
 namespace WPFPropertiesPanel.ViewModel
 {
     /// <summary>
-    /// One answer row of a quiz question. The "new answer" row turns into an answer when text is
-    /// typed into it.
+    /// One answer row of a quiz question; IsAddAnswerItem marks the "new answer" row.
     /// </summary>
     public class QuestionAnswers : ViewModelBase
     {
-        private readonly InteropDependencies.PropertiesPanel.IPropertiesPanel _propertiesPanel;
         private readonly QuizQuestion _question;
 
         public QuestionAnswers(InteropDependencies.PropertiesPanel.IPropertiesPanel propertiesPanel, QuizQuestion question, int answerIndex)
         {
-            _propertiesPanel = propertiesPanel;
             _question = question;
             AnswerIndex = answerIndex;
         }
@@ -28,37 +25,14 @@ namespace WPFPropertiesPanel.ViewModel
         public string AnswerText
         {
             get { return _answerText; }
-            set
-            {
-                if (!SetProperty(ref _answerText, value))
-                {
-                    return;
-                }
-
-                if (!IsAddAnswerItem)
-                {
-                    _propertiesPanel.ChangeQuizAnswerProperty(_question.QuestionIndex, AnswerIndex, nameof(AnswerText), value);
-                }
-                else if (!string.IsNullOrEmpty(value))
-                {
-                    IsAddAnswerItem = false;
-                    _propertiesPanel.AddQuizAnswer(_question.QuestionIndex, value);
-                    _question.EnsureAddAnswerItem();
-                }
-            }
+            set { SetProperty(ref _answerText, value); }
         }
 
         private bool _isCorrect;
         public bool IsCorrect
         {
             get { return _isCorrect; }
-            set
-            {
-                if (SetProperty(ref _isCorrect, value) && !IsAddAnswerItem)
-                {
-                    _propertiesPanel.ChangeQuizAnswerProperty(_question.QuestionIndex, AnswerIndex, nameof(IsCorrect), value);
-                }
-            }
+            set { SetProperty(ref _isCorrect, value); }
         }
 
         public void NotifyAll()

@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using InteropDependencies.PropertiesPanel;
 using WPFCommonViewModel.ViewModel;
 using WPFPropertiesPanel.Interfaces;
@@ -8,8 +7,7 @@ using WPFPropertiesPanel.Interfaces;
 namespace WPFPropertiesPanel.ViewModel
 {
     /// <summary>
-    /// One question of the selected quiz. An edit is sent to the properties panel for the question
-    /// at QuestionIndex.
+    /// One question of the selected quiz, kept in step with the model by the properties panel.
     /// </summary>
     public class QuizQuestion : ViewModelBase
     {
@@ -37,63 +35,55 @@ namespace WPFPropertiesPanel.ViewModel
         }
 
         private QuestionType _selectedQuestionType;
-        public QuestionType SelectedQuestionType { get => _selectedQuestionType; set => Change(ref _selectedQuestionType, value); }
+        public QuestionType SelectedQuestionType { get => _selectedQuestionType; set => SetProperty(ref _selectedQuestionType, value); }
 
         private string _questionText;
-        public string QuestionText { get => _questionText; set => Change(ref _questionText, value); }
+        public string QuestionText { get => _questionText; set => SetProperty(ref _questionText, value); }
 
         private bool _panelIsCollapsed;
-        public bool PanelIsCollapsed { get => _panelIsCollapsed; set => Change(ref _panelIsCollapsed, value); }
+        public bool PanelIsCollapsed { get => _panelIsCollapsed; set => SetProperty(ref _panelIsCollapsed, value); }
 
         private bool _isQuestionTrue;
-        public bool IsQuestionTrue { get => _isQuestionTrue; set => Change(ref _isQuestionTrue, value); }
+        public bool IsQuestionTrue { get => _isQuestionTrue; set => SetProperty(ref _isQuestionTrue, value); }
 
         private bool _displayFeedback;
-        public bool DisplayFeedback { get => _displayFeedback; set => Change(ref _displayFeedback, value); }
+        public bool DisplayFeedback { get => _displayFeedback; set => SetProperty(ref _displayFeedback, value); }
 
         private FeedbackAction _correctFeedbackAction;
-        public FeedbackAction CorrectFeedbackAction { get => _correctFeedbackAction; set => Change(ref _correctFeedbackAction, value); }
+        public FeedbackAction CorrectFeedbackAction { get => _correctFeedbackAction; set => SetProperty(ref _correctFeedbackAction, value); }
 
         private string _correctFeedback;
-        public string CorrectFeedback { get => _correctFeedback; set => Change(ref _correctFeedback, value); }
+        public string CorrectFeedback { get => _correctFeedback; set => SetProperty(ref _correctFeedback, value); }
 
         private string _correctUrl;
-        public string CorrectUrl { get => _correctUrl; set => Change(ref _correctUrl, value); }
+        public string CorrectUrl { get => _correctUrl; set => SetProperty(ref _correctUrl, value); }
 
         private double _correctTime;
-        public double CorrectTime { get => _correctTime; set => Change(ref _correctTime, value); }
+        public double CorrectTime { get => _correctTime; set => SetProperty(ref _correctTime, value); }
 
         private string _correctMarker;
-        public string CorrectMarker { get => _correctMarker; set => Change(ref _correctMarker, value); }
+        public string CorrectMarker { get => _correctMarker; set => SetProperty(ref _correctMarker, value); }
 
         private double _correctMarkerTime;
-        public double CorrectMarkerTime { get => _correctMarkerTime; set => Change(ref _correctMarkerTime, value); }
+        public double CorrectMarkerTime { get => _correctMarkerTime; set => SetProperty(ref _correctMarkerTime, value); }
 
         private FeedbackAction _incorrectFeedbackAction;
-        public FeedbackAction IncorrectFeedbackAction { get => _incorrectFeedbackAction; set => Change(ref _incorrectFeedbackAction, value); }
+        public FeedbackAction IncorrectFeedbackAction { get => _incorrectFeedbackAction; set => SetProperty(ref _incorrectFeedbackAction, value); }
 
         private string _incorrectFeedback;
-        public string IncorrectFeedback { get => _incorrectFeedback; set => Change(ref _incorrectFeedback, value); }
+        public string IncorrectFeedback { get => _incorrectFeedback; set => SetProperty(ref _incorrectFeedback, value); }
 
         private string _incorrectUrl;
-        public string IncorrectUrl { get => _incorrectUrl; set => Change(ref _incorrectUrl, value); }
+        public string IncorrectUrl { get => _incorrectUrl; set => SetProperty(ref _incorrectUrl, value); }
 
         private double _incorrectTime;
-        public double IncorrectTime { get => _incorrectTime; set => Change(ref _incorrectTime, value); }
+        public double IncorrectTime { get => _incorrectTime; set => SetProperty(ref _incorrectTime, value); }
 
         private string _incorrectMarker;
-        public string IncorrectMarker { get => _incorrectMarker; set => Change(ref _incorrectMarker, value); }
+        public string IncorrectMarker { get => _incorrectMarker; set => SetProperty(ref _incorrectMarker, value); }
 
         private double _incorrectMarkerTime;
-        public double IncorrectMarkerTime { get => _incorrectMarkerTime; set => Change(ref _incorrectMarkerTime, value); }
-
-        private void Change<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
-        {
-            if (SetProperty(ref field, value, propertyName))
-            {
-                _propertiesPanel.ChangeQuizQuestionProperty(QuestionIndex, propertyName, value);
-            }
-        }
+        public double IncorrectMarkerTime { get => _incorrectMarkerTime; set => SetProperty(ref _incorrectMarkerTime, value); }
 
         /// <summary>
         /// Leaves exactly one "new answer" row, last, while the question has room for another

@@ -63,9 +63,5 @@ namespace InteropDependencies.PropertiesPanel
         void SetQuizGraded(bool graded);
         void AddQuizQuestion();
         void MoveQuestionIndex(int oldIndex, int newIndex);
-        void ChangeQuizQuestionProperty(int questionIndex, string propertyName, object value);
-        void ChangeQuizAnswerProperty(int questionIndex, int answerIndex, string propertyName, object value);
-        void AddQuizAnswer(int questionIndex, string answerText);
-        void ChangeMarkerName(ObjectId markerId, ObjectId mediaId, string markerName);
     }
 }

@@ -5,8 +5,8 @@ using System.Linq;
 namespace WPFCommonFiles.DataTypes
 {
     /// <summary>
-    /// Names of the remix callout shapes, the callout files that draw them, and the strings the
-    /// editor stores fill and stroke styles as.
+    /// Names of the remix callout shapes, which double as their callout file names, and the
+    /// strings the editor stores fill and stroke styles as.
     /// </summary>
     public static class CalloutConverter
     {
@@ -30,7 +30,7 @@ namespace WPFCommonFiles.DataTypes
         };
 
         public static IReadOnlyDictionary<string, string> RemixCalloutShapeToFileMap { get; } =
-            _remixShapes.ToDictionary(shape => shape, shape => shape.ToLowerInvariant() + ".callout");
+            _remixShapes.ToDictionary(shape => shape);
 
         public static IReadOnlyDictionary<string, string> RemixCalloutFileToShapeMap { get; } =
             RemixCalloutShapeToFileMap.ToDictionary(pair => pair.Value, pair => pair.Key);

@@ -2,7 +2,6 @@ namespace WPFCommonFiles.DataTypes
 {
     public enum MediaTabType
     {
-        MEDIA,
         MEDIA_TAB_TEXT,
         MediaPath
     }

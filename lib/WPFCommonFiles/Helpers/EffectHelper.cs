@@ -9,11 +9,7 @@ namespace WPFCommonFiles.Helpers
     {
         private static readonly Dictionary<string, PropertyType[]> _blendingRangeParameters = new Dictionary<string, PropertyType[]>
         {
-            { "BlendModeEffect", new[] { PropertyType.VisualEffect_BlendModeShadows, PropertyType.VisualEffect_BlendModeMidtones, PropertyType.VisualEffect_BlendModeHighlights, PropertyType.VisualEffect_BlendModeHighlightProtection, PropertyType.VisualEffect_BlendModeBlendingRangeMode } },
-            { "ColorAdjustment", new[] { PropertyType.VisualEffect_ColorAdjustmentShadows, PropertyType.VisualEffect_ColorAdjustmentMidtones, PropertyType.VisualEffect_ColorAdjustmentHighlights, PropertyType.VisualEffect_ColorAdjustmentHighlightProtection, PropertyType.VisualEffect_ColorAdjustmentBlendingRangeMode } },
-            { "Colorize", new[] { PropertyType.VisualEffect_ColorizeShadows, PropertyType.VisualEffect_ColorizeMidtones, PropertyType.VisualEffect_ColorizeHighlights, PropertyType.VisualEffect_ColorizeHighlightProtection, PropertyType.VisualEffect_ColorizeBlendingRangeMode } },
-            { "Tonal", new[] { PropertyType.VisualEffect_ColorTintShadows, PropertyType.VisualEffect_ColorTintMidtones, PropertyType.VisualEffect_ColorTintHighlights, PropertyType.VisualEffect_ColorTintHighlightProtection, PropertyType.VisualEffect_ColorTintBlendingRangeMode } },
-            { "LutEffect", new[] { PropertyType.VisualEffect_LUTShadows, PropertyType.VisualEffect_LUTMidtones, PropertyType.VisualEffect_LUTHighlights, PropertyType.VisualEffect_LUTHighlightProtection, PropertyType.VisualEffect_LUTBlendingRangeMode } }
+            { "Tonal", new[] { PropertyType.VisualEffect_ColorTintShadows, PropertyType.VisualEffect_ColorTintMidtones, PropertyType.VisualEffect_ColorTintHighlights, PropertyType.VisualEffect_ColorTintHighlightProtection, PropertyType.VisualEffect_ColorTintBlendingRangeMode } }
         };
 
         /// <summary>
