@@ -24,12 +24,7 @@ namespace WPFPropertiesPanel.DynamicProperties
             _property = property ?? throw new ArgumentNullException(nameof(property));
             _changeAction = changeAction ?? throw new ArgumentNullException(nameof(changeAction));
             _revertAction = revertAction ?? throw new ArgumentNullException(nameof(revertAction));
-            ControlCommandCombiner = controlCommandCombiner;
-            ThemeColorPaletteFactory = themeColorPaletteFactory;
         }
-
-        public IControlCommandCombiner ControlCommandCombiner { get; }
-        public IThemeColorPaletteFactory ThemeColorPaletteFactory { get; }
 
         public string Name => _property.Name;
 

@@ -33,8 +33,6 @@ namespace WPFPropertiesPanel.Effects
         {
             EffectDef = effectDef ?? throw new ArgumentNullException(nameof(effectDef));
             _propertiesPanelGate = propertiesPanelGate ?? throw new ArgumentNullException(nameof(propertiesPanelGate));
-            TimelineSelectionState = timelineSelectionState ?? throw new ArgumentNullException(nameof(timelineSelectionState));
-            EffectModifier = effectModifier ?? throw new ArgumentNullException(nameof(effectModifier));
             _propertySetterProvider = propertySetterProvider ?? throw new ArgumentNullException(nameof(propertySetterProvider));
 
             foreach (var property in EffectDef.Properties)
@@ -50,10 +48,6 @@ namespace WPFPropertiesPanel.Effects
         }
 
         public SourceEffectDef EffectDef { get; }
-        public ITimelineSelectionState TimelineSelectionState { get; }
-        public IEffectModifier EffectModifier { get; }
-        public string DisplayName => EffectDisplayNameFinder.FromModelName(EffectDef.ModelName);
-        public string SourceName => EffectDef.SourceName;
 
         public ObservableCollection<DynamicPropertyViewModel> Properties { get; } = new ObservableCollection<DynamicPropertyViewModel>();
 

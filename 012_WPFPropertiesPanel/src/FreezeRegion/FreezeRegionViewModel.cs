@@ -117,8 +117,7 @@ namespace WPFPropertiesPanel.FreezeRegion
 
             set
             {
-                // Null means the selection mixes values; a null set here is sent to the effect as
-                // 0, so UpdateIndeterminateProperties clears to null through the field instead.
+                // Null means the selection mixes values; set here, it is sent to the effect as 0.
                 if (SetProperty(ref _invert, value))
                 {
                     _propertiesPanel.ChangeEffectIntPropertyValue(PropertyType.Invert, value == true ? 1 : 0,

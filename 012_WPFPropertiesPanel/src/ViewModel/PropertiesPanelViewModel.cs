@@ -1315,9 +1315,8 @@ namespace WPFPropertiesPanel.ViewModel
             // UpdateUIHandler.
             CalloutSelectionStateViewModel.CalloutSelected = args.CalloutSelected;
 
-            // The model's size is written to the fields, not through the setters: the setters
-            // scale the other side when KeepAspectRatio is on and call ChangeMediaSize, and a
-            // refresh must neither resize the media nor end at another size than the model's.
+            // The model's size goes to the fields: the setters would scale the other side when
+            // KeepAspectRatio is on, and call ChangeMediaSize.
             _width = uiArgs.BaseArgs.Width;
             _height = uiArgs.BaseArgs.Height;
             OnPropertyChanged(nameof(Width));
@@ -1958,9 +1957,6 @@ namespace WPFPropertiesPanel.ViewModel
                         // Ensure consistency
                         vmQuestion.EnsureAddAnswerItem();
                     }
-
-                    // A question without answers is added too, so the collection keeps the
-                    // arguments' indexes.
                     Questions.Add(vmQuestion);
                 }
             }
