@@ -105,15 +105,15 @@ namespace WPFPropertiesPanel.Tests
 
             Assert.Same(first, _factory.CreateDynamicEffectViewModel(Vignette(0.1)));
             Assert.NotSame(first, _factory.CreateDynamicEffectViewModel(new PropertiesEffectDef("Vignette", "categoryOther")));
-            var source = new SourceEffectDef("Vignette", "categoryVisualEffects", "clip.mp4");
-            Assert.Same(_factory.CreateSourceEffectViewModel(source), _factory.CreateSourceEffectViewModel(new SourceEffectDef("Vignette", "categoryVisualEffects", "clip.mp4")));
+            var source = new SourceEffectDef("Vignette", "categoryVisualEffects");
+            Assert.Same(_factory.CreateSourceEffectViewModel(source), _factory.CreateSourceEffectViewModel(new SourceEffectDef("Vignette", "categoryVisualEffects")));
         }
 
         [Fact]
         public void SourceEffects_RebuiltOnlyWhenTheListChanges_ShowingSourceNamesForMoreThanOne()
         {
             var vm = new PropertiesPanelSourceEffectsViewModel(_factory);
-            SourceEffectDef Def(string name) => new SourceEffectDef(name, "categorySource", "clip.mp4");
+            SourceEffectDef Def(string name) => new SourceEffectDef(name, "categorySource");
 
             vm.UpdateSourceEffects(new[] { Def("Denoise") });
             Assert.False(vm.EffectViewModels.Single().ShowSourceName);
