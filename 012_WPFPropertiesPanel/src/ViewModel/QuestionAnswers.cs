@@ -7,19 +7,14 @@ namespace WPFPropertiesPanel.ViewModel
     /// </summary>
     public class QuestionAnswers : ViewModelBase
     {
-        private readonly QuizQuestion _question;
-
         public QuestionAnswers(InteropDependencies.PropertiesPanel.IPropertiesPanel propertiesPanel, QuizQuestion question, int answerIndex)
         {
-            _question = question;
             AnswerIndex = answerIndex;
         }
 
         public int AnswerIndex { get; set; }
 
         public bool IsAddAnswerItem { get; set; }
-
-        public bool QuizGraded => _question.QuizGraded;
 
         private string _answerText;
         public string AnswerText

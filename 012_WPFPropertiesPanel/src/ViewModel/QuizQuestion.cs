@@ -25,8 +25,6 @@ namespace WPFPropertiesPanel.ViewModel
 
         public int QuestionIndex { get; set; }
 
-        public bool QuizGraded => _quizInfoProvider.QuizGraded;
-
         private bool _isQuestionTextFocused;
         public bool IsQuestionTextFocused
         {
