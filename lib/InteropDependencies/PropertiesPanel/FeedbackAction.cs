@@ -2,6 +2,5 @@ namespace InteropDependencies.PropertiesPanel
 {
     public enum FeedbackAction
     {
-        Continue
     }
 }
