@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using PluginCommon.Utils;
 using Xunit;
+using Zoom.Authentication;
 using Zoom.DataTypes;
 using Zoom.ZoomAPI;
 
@@ -32,12 +34,16 @@ namespace Zoom.Tests
         public async Task GetMeetings_SecondCallWhileRunning_ReturnsAtOnceWithoutFetching()
         {
             using var webApi = new WebApi();
-            var recordingsAPI = new RecordingsAPI(webApi.NewAuthenticationManager(), new RequestHelper());
+            using var browser = new HttpClient();
+            var signInHeld = new TaskCompletionSource<bool>();
+            var manager = new ZoomAuthenticationManager(url => signInHeld.Task.ContinueWith(_ => browser.GetAsync(url)));
+            var recordingsAPI = new RecordingsAPI(manager, new RequestHelper());
             var first = new List<List<MeetingWithRecordings>>();
             var second = new List<List<MeetingWithRecordings>>();
 
             Task running = recordingsAPI.GetMeetingsAsync(SearchDuration.OneWeek, first.Add, CancellationToken.None);
             Task again = recordingsAPI.GetMeetingsAsync(SearchDuration.OneWeek, second.Add, CancellationToken.None);
+            signInHeld.SetResult(true);
 
             Assert.True(again.IsCompleted);
             await running;
