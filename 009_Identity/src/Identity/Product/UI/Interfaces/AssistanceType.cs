@@ -2,7 +2,5 @@ namespace Identity.Product.UI.Interfaces
 {
     public enum AssistanceType
     {
-        SignIn,
-        SoftwareKey
     }
 }

@@ -2,9 +2,5 @@ namespace Identity.Product.UI.Interfaces
 {
     public enum ContentType
     {
-        TrialWelcome,
-        TrialReminder,
-        TrialExpired,
-        KeyEntry
     }
 }
