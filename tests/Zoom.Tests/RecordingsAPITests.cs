@@ -8,6 +8,7 @@ using PluginCommon.Utils;
 using Xunit;
 using Zoom.Authentication;
 using Zoom.DataTypes;
+using Zoom.Helpers;
 using Zoom.ZoomAPI;
 
 namespace Zoom.Tests
@@ -28,6 +29,30 @@ namespace Zoom.Tests
             Assert.Equal(("a1", 300000L, FileType.MP4, "mp4", RecordingType.SharedScreenWithSpeakerView),
                 (recording.FileId, recording.FileSize, recording.FileType, recording.FileExtension, recording.RecordingType));
             Assert.EndsWith("/rec/download/a1", recording.DownloadURL);
+        }
+
+        [Fact]
+        public async Task GetMeetings_OverAMonthOf31Days_ListsTheMeetingOnItsFirstDay()
+        {
+            DateTime today = DateTime.UtcNow.Date;
+            while (today.AddMonths(-1) != today.AddDays(-31))
+                today = today.AddDays(1);
+            SearchDurationHelper.Today = today;
+            try
+            {
+                // Meeting D, 70 days before the web API's today, falls on the period's first day.
+                using var webApi = new WebApi(today: today.AddDays(39));
+                var recordingsAPI = new RecordingsAPI(webApi.NewAuthenticationManager(), new RequestHelper());
+                var fetched = new List<List<MeetingWithRecordings>>();
+
+                await recordingsAPI.GetMeetingsAsync(SearchDuration.OneMonth, fetched.Add, CancellationToken.None);
+
+                Assert.Equal("D", fetched.Single().Single().Uuid);
+            }
+            finally
+            {
+                SearchDurationHelper.Today = null;
+            }
         }
 
         [Fact]

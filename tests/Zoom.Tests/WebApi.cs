@@ -20,19 +20,19 @@ namespace Zoom.Tests
         private readonly WebApiServer _server;
         private readonly string _dataFile = Path.GetTempFileName();
 
-        public WebApi(int pageSize = 30, int tokenLifetimeSeconds = 3600)
+        public WebApi(int pageSize = 30, int tokenLifetimeSeconds = 3600, DateTime? today = null)
         {
-            DateTime today = DateTime.UtcNow.Date;
+            DateTime day = today ?? DateTime.UtcNow.Date;
             JObject Meeting(string uuid, int daysAgo, params (string id, int minute, long size, string type)[] files) => new JObject
             {
                 ["uuid"] = uuid,
                 ["id"] = daysAgo,
                 ["topic"] = "Meeting " + uuid,
-                ["start_time"] = today.AddDays(-daysAgo).AddHours(9),
+                ["start_time"] = day.AddDays(-daysAgo).AddHours(9),
                 ["recording_files"] = new JArray(files.Select(file => new JObject
                 {
                     ["id"] = file.id,
-                    ["recording_start"] = today.AddDays(-daysAgo).AddHours(9).AddMinutes(file.minute),
+                    ["recording_start"] = day.AddDays(-daysAgo).AddHours(9).AddMinutes(file.minute),
                     ["file_type"] = file.type,
                     ["file_extension"] = file.type,
                     ["file_size"] = file.size,

@@ -5,12 +5,14 @@ namespace Zoom.Helpers
 {
     public static class SearchDurationHelper
     {
+        internal static DateTime? Today;
+
         /// <summary>
         /// The range ends today (UTC, as the web API's from and to dates are) and reaches back by the chosen duration.
         /// </summary>
         public static (DateTime startDate, DateTime endDate) GetDateRangeFromSelectedSearchDuration(SearchDuration searchDuration)
         {
-            DateTime endDate = DateTime.UtcNow.Date;
+            DateTime endDate = Today ?? DateTime.UtcNow.Date;
             DateTime startDate = searchDuration switch
             {
                 SearchDuration.OneWeek => endDate.AddDays(-7),

@@ -39,7 +39,7 @@ namespace Zoom.ZoomAPI
                 // Walks backwards from endDate in windows of at most 30 days; the next window ends
                 // the day before the previous start, e.g. end June 30 gives May 31 to June 30,
                 // then May 1 to May 30.
-                for (DateTime rangeEndDate = endDate; rangeEndDate > startDate; rangeEndDate = rangeStartDate.AddDays(-1))
+                for (DateTime rangeEndDate = endDate; rangeEndDate >= startDate; rangeEndDate = rangeStartDate.AddDays(-1))
                 {
                     if (cancellationToken.IsCancellationRequested)
                     {

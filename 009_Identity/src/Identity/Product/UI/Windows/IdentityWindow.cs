@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Identity.Product.UI.Interfaces.Window;
 using Identity.Product.UI.ViewModel;
 
@@ -8,6 +9,13 @@ namespace Identity.Product.UI.Windows
         public IdentityWindow()
         {
             InitializeComponent();
+        }
+
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            base.OnClosing(e);
+            if (ModalResult == Outcome.Initial && ViewModel is IdentityViewModel vm)
+                vm.CloseCommand.Execute(null);
         }
 
         public void Update(bool signedIn, bool trialExpired, string displayName, string emailAddress, string profilePictureUrl)

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows;
 using Identity.Product.UI.Interfaces.Window;
 using Identity.Product.UI.ViewModel;
@@ -10,6 +11,8 @@ namespace Identity.Product.UI.Windows
     /// </summary>
     public abstract class IdentityWindowBase : Window, IWindow
     {
+        private bool _closing;
+
         protected IdentityWindowBase()
         {
             SizeToContent = SizeToContent.WidthAndHeight;
@@ -53,10 +56,17 @@ namespace Identity.Product.UI.Windows
             Dispatcher.Invoke(action);
         }
 
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            _closing = true;
+            base.OnClosing(e);
+        }
+
         private void OnCloseRequested(object sender, Outcome outcome)
         {
             ModalResult = outcome;
-            Close();
+            if (!_closing)
+                Close();
         }
     }
 }
