@@ -1,3 +1,4 @@
+using Identity.Product.Services.Impl.ServerAccess;
 using Identity.Product.Services.Interfaces;
 using Identity.Product.Services.Model;
 using ObsaDex.CloudServices.OAuthAccessTokenProvider;
@@ -18,18 +19,9 @@ namespace Identity.Product.Services.Impl
 
         public Token Convert(ObsaDexAccessToken token)
         {
-            bool.TryParse(token.IsActivated, out var isActivated);
-            return new Token
-            {
-                AccessToken = token.AccessToken,
-                RefreshToken = token.RefreshToken,
-                CreationTime = token.CreationTime,
-                ExpiresIn = token.ExpiresIn,
-                Scope = token.Scope,
-                TokenType = token.TokenType,
-                ObsaDexId = _jwt.Claim(token.AccessToken, "sub"),
-                IsActivated = isActivated
-            };
+            var model = ObsaDexServer.Convert(token);
+            model.ObsaDexId = _jwt.Claim(token.AccessToken, "sub");
+            return model;
         }
     }
 }

@@ -243,7 +243,7 @@ namespace Identity.Product.Services.Impl.ServerAccess
             return tcs.Task;
         }
 
-        private static Token Convert (ObsaDexAccessToken token)
+        internal static Token Convert (ObsaDexAccessToken token)
         {
             // A null token becomes an empty Token rather than a null result.
             if (null == token) return new Token();
