@@ -50,7 +50,7 @@ namespace EditionConstantsCS
 			// The BCP 47 language tag should segment Simplified Chinese correctly, since its nomenclature
 			// is historical and not technically correct.  We've always called it zh-CN, but it's really zh-Hans.
 			FrameworkElement.LanguageProperty.OverrideMetadata(typeof(FrameworkElement),
-				new FrameworkPropertyMetadata(XmlLanguage.GetLanguage(CultureInfo.CurrentCulture.IetfLanguageTag)));
+				new FrameworkPropertyMetadata(XmlLanguage.GetLanguage(CultureInfo.CurrentUICulture.IetfLanguageTag)));
 		}
 
 		/// <summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 
 namespace EditionConstantsCS
@@ -5,8 +6,8 @@ namespace EditionConstantsCS
 	public static class MutexRunningChecker
 	{
 		/// <summary>
-		/// Returns true only if a mutex with this name can be opened. Any failure, including denied
-		/// access, reads as not running.
+		/// Returns true if a mutex with this name exists, also when access to it is denied. Any
+		/// other failure reads as not running.
 		/// </summary>
 		public static bool IsRunning(string strMutex)
 		{
@@ -16,6 +17,10 @@ namespace EditionConstantsCS
 				Mutex m = Mutex.OpenExisting(strMutex);
 				running = true;
 				m.Close();
+			}
+			catch (UnauthorizedAccessException)
+			{
+				running = true;
 			}
 			catch
 			{

@@ -67,6 +67,21 @@ namespace WPFPropertiesPanel.Tests
         }
 
         [Fact]
+        public void UpdateEasingData_ShowsTheModelsEase_WithoutSendingItBack()
+        {
+            var def = Vignette();
+            def.EasingData = new EffectEasingData { IsEasingSupported = true, EaseInSeconds = 1.0, EaseOutSeconds = 0.5 };
+            var vm = _factory.CreateDynamicEffectViewModel(def);
+
+            vm.UpdateEasingData(new EffectEasingData { IsEasingSupported = true, EaseInSeconds = 2.0, EaseOutSeconds = 0.5 });
+
+            Assert.Equal(2.0, vm.EaseIn);
+            Assert.Equal(0.5, vm.EaseOut);
+            _panel.Verify(p => p.ChangeEffectEaseIn(It.IsAny<string>(), It.IsAny<double>()), Times.Never);
+            _panel.Verify(p => p.ChangeEffectEaseOut(It.IsAny<string>(), It.IsAny<double>()), Times.Never);
+        }
+
+        [Fact]
         public void EaseCommands_ReachThePanelWithModelName()
         {
             var vm = _factory.CreateDynamicEffectViewModel(Vignette());

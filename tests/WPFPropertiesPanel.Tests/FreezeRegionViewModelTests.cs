@@ -84,16 +84,18 @@ namespace WPFPropertiesPanel.Tests
         {
             _vm.RevertAllCommand.Execute(null);
             _vm.UpdateEaseInOutProperties(new EaseInOutEventArgs { FreezeRegionEaseIn = 0.5 });
+            _vm.EaseOut = 0.25;
             _vm.IsLivePreviewActive = true;
             _vm.RunLivePreview(Shapes.Rectangle);
             _vm.SyncLiveProperties();
 
             _reverter.Verify(r => r.RevertEffect("FreezeRegion"), Times.Once);
-            _panel.Verify(p => p.ChangeEffectEaseIn("FreezeRegion", 0.5), Times.Once);
+            _panel.Verify(p => p.ChangeEffectEaseIn("FreezeRegion", It.IsAny<double>()), Times.Never);
+            _panel.Verify(p => p.ChangeEffectEaseOut("FreezeRegion", 0.25), Times.Once);
             _panel.Verify(p => p.ChangeEffectIntPropertyValue(PropertyType.Shape, (int)Shapes.Rectangle, _setter), Times.Once);
             _panel.Verify(p => p.ForceUIUpdate(), Times.Once);
             Assert.True(_vm.IsEaseInRevertable);
-            Assert.False(_vm.IsEaseOutRevertable);
+            Assert.True(_vm.IsEaseOutRevertable);
         }
 
         [Fact]

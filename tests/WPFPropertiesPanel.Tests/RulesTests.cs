@@ -36,6 +36,8 @@ namespace WPFPropertiesPanel.Tests
             Assert.Equal(new List<RemixLineEnds> { RemixLineEnds.None, RemixLineEnds.Triangle, RemixLineEnds.CustomArrow },
                 RemixLineDataIntersectionResolver.GetAvailableRemixLineEnds(new List<CalloutStyle> { CalloutStyle.Basic, CalloutStyle.Bold }));
             Assert.Equal(RemixLineData.LineEnds[CalloutStyle.Urban], RemixLineDataIntersectionResolver.GetAvailableRemixLineEnds(new List<CalloutStyle> { CalloutStyle.Urban }));
+            Assert.Equal(new List<RemixLineEnds> { RemixLineEnds.None, RemixLineEnds.Triangle, RemixLineEnds.CustomArrow, RemixLineEnds.Square },
+                RemixLineDataIntersectionResolver.GetAvailableRemixLineEnds(new List<CalloutStyle> { CalloutStyle.Mixed, CalloutStyle.Urban }));
             Assert.Empty(RemixLineDataIntersectionResolver.GetAvailableRemixStrokeStyles(new List<CalloutStyle>()));
         }
 

@@ -5,7 +5,7 @@ namespace EditorInterop
 	/// Wraps a native callback pointer so managed code can invoke it through an Action&lt;int&gt;
 	/// delegate.
 	/// </summary>
-	internal class CallbackInterop
+	internal partial class CallbackInterop
 	{
 		public Action<int> Action;
 

@@ -7,7 +7,7 @@ namespace e
     // issue is memory management, with haphazard use the exe ends up crashing
     // on closure. By having its own object, as opposed to using the clr static or a
     // a member of CWrapperImpl, we can control life times.  
-    class CallbackInterop
+    partial class CallbackInterop
     {
         public Action<System.Int32> Action;
         unsafe std.IntCallbackFunction *m_callback;

@@ -18,7 +18,7 @@ namespace Zoom.ZoomAPI
             // PKCE authorization request; the redirect URI is escaped because it carries its own
             // "://" and port, while the challenge and client id are inserted as given.
             return $"{ZoomURL}/oauth/authorize?response_type=code&client_id={Constants.ClientId}&code_challenge={codeChallenge}" +
-                $"&code_challenge_method=sha256&redirect_uri={System.Uri.EscapeDataString(Constants.RedirectUrl)}";
+                $"&code_challenge_method=S256&redirect_uri={System.Uri.EscapeDataString(Constants.RedirectUrl)}";
         }
 
         public static string TokenRequestURL()

@@ -15,7 +15,7 @@ namespace SupportTool.Collection
             var enumerable = tempDir.EnumerateFiles($"{productDiag}*", SearchOption.TopDirectoryOnly);
             if (!enumerable.Any())
                 return string.Empty;
-            var latestFile = tempDir.GetFiles().Where(x => x != null).Where(x => x.Name.StartsWith(productDiag)).OrderByDescending(x => x.LastWriteTime).First();
+            var latestFile = tempDir.GetFiles().Where(x => x != null).Where(x => x.Name.StartsWith(productDiag, System.StringComparison.OrdinalIgnoreCase)).OrderByDescending(x => x.LastWriteTime).First();
             return latestFile.FullName;
         }
     }

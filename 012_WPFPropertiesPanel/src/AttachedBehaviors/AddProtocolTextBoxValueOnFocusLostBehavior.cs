@@ -17,6 +17,12 @@ namespace WPFPropertiesPanel.AttachedBehaviors
             AssociatedObject.LostKeyboardFocus += OnLostFocus;
         }
 
+        protected override void OnDetaching()
+        {
+            AssociatedObject.LostFocus -= OnLostFocus;
+            AssociatedObject.LostKeyboardFocus -= OnLostFocus;
+        }
+
         private void OnLostFocus(object sender, RoutedEventArgs e)
         {
             string urlToFix = AssociatedObject.Text;

@@ -209,14 +209,14 @@ namespace WPFPropertiesPanel.Effects
         }
 
         /// <summary>
-        /// Setting EaseIn and EaseOut here sends the values back to the panel when they differ from
-        /// the current ones.
+        /// The model's ease values go to the fields, so the refresh sends nothing back to the
+        /// panel.
         /// </summary>
         public void UpdateEasingData(EffectEasingData effectEasingData)
         {
             IsEasingSupported = effectEasingData.IsEasingSupported;
-            EaseIn = effectEasingData.EaseInSeconds;
-            EaseOut = effectEasingData.EaseOutSeconds;
+            SetProperty(ref _easeIn, effectEasingData.EaseInSeconds, nameof(EaseIn));
+            SetProperty(ref _easeOut, effectEasingData.EaseOutSeconds, nameof(EaseOut));
             // Revertability comes from the data rather than from the ease values, unlike the
             // freeze-region panel.
             IsEaseInRevertible = effectEasingData.IsEaseInRevertible;

@@ -322,6 +322,7 @@ namespace WPFPropertiesPanel.FreezeRegion
                 if (!IsLivePreviewActive)
                 {
                     RaisePropertyChanged(nameof(Shape));
+                    RaisePropertyChanged(nameof(CanChangeCornerRadius));
                 }
             }
 
@@ -350,13 +351,19 @@ namespace WPFPropertiesPanel.FreezeRegion
         }
 
         /// <summary>
-        /// Setting through the properties sends the values back to the panel when they differ from
-        /// the current ones.
+        /// The model's ease values go to the fields, so the refresh sends nothing back to the
+        /// panel.
         /// </summary>
         public void UpdateEaseInOutProperties(EaseInOutEventArgs args)
         {
-            EaseIn = args.FreezeRegionEaseIn;
-            EaseOut = args.FreezeRegionEaseOut;
+            if (SetProperty(ref _easeIn, args.FreezeRegionEaseIn, nameof(EaseIn)))
+            {
+                RaisePropertyChanged(nameof(IsEaseInRevertable));
+            }
+            if (SetProperty(ref _easeOut, args.FreezeRegionEaseOut, nameof(EaseOut)))
+            {
+                RaisePropertyChanged(nameof(IsEaseOutRevertable));
+            }
         }
 
         private ICommand _revertAllCommand;

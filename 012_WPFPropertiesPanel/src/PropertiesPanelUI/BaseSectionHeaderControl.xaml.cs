@@ -102,6 +102,8 @@ namespace WPFPropertiesPanel.PropertiesPanelUI
             OnPropertyChanged(nameof(TitleWithNumEffectsAffected));
         }
 
+        private void OnSelectionStateUpdated(object sender, System.EventArgs e) => OnBindingChanged();
+
         public string Title
         {
             get => (string) GetValue(TitleProperty);
@@ -115,15 +117,18 @@ namespace WPFPropertiesPanel.PropertiesPanelUI
         }
         
         /// <summary>
-        /// Each non-null state object assigned gets a handler that is never removed, so a replaced
-        /// state keeps updating this header.
+        /// The header listens to the current state object only; a replaced state loses its handler.
         /// </summary>
         private static void OnTimelineSelectionStateChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
             var headerControl = (BaseSectionHeaderControl)sender;
+            if (e.OldValue is ITimelineSelectionState oldState)
+            {
+                oldState.SelectionStateUpdated -= headerControl.OnSelectionStateUpdated;
+            }
             if (headerControl.TimelineSelectionState != null)
             {
-                headerControl.TimelineSelectionState.SelectionStateUpdated += (_, __) => headerControl.OnBindingChanged();
+                headerControl.TimelineSelectionState.SelectionStateUpdated += headerControl.OnSelectionStateUpdated;
             }
 
             // Refresh also runs when the state becomes null, so the title falls back to plain

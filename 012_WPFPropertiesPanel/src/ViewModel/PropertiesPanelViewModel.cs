@@ -1657,7 +1657,7 @@ namespace WPFPropertiesPanel.ViewModel
             IsHighlightCalloutOpacityRevertable = args.IsAlphaRevertable;
             HighlightCalloutOpacity = args.Alpha;
             InvertHighlight = args.InvertHighlight;
-            ShowHighlightCalloutFillColorSwatch = args.HighlightColorIsIndeterminate;
+            ShowHighlightCalloutFillColorSwatch = !args.HighlightColorIsIndeterminate;
             HighlightCalloutFillColor = args.HighlightColor;
             IsHighlightFillColorRevertable = args.IsColorRevertable;
             IsHighlightCalloutRevertable = args.IsColorRevertable || args.IsInvertRevertable || args.IsAlphaRevertable;

@@ -25,7 +25,7 @@ namespace WPFSharedFiles.Badging
             nameof(IsBadgeVisible), typeof(bool), typeof(BadgedContent), new PropertyMetadata(true, OnIsBadgeVisibleChanged));
 
         /// <summary>
-        /// A change made before the template is applied is not forwarded to the Border, because
+        /// A change made before the template is applied is taken up by OnApplyTemplate, because
         /// _partBadge is still null.
         /// </summary>
         private static void OnIsBadgeVisibleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -71,6 +71,10 @@ namespace WPFSharedFiles.Badging
             base.OnApplyTemplate();
             // The direct cast throws if the template's PART_Badge is not a Border.
             _partBadge = (Border)GetTemplateChild("PART_Badge".NeverTranslate());
+            if (_partBadge != null)
+            {
+                _partBadge.Visibility = IsBadgeVisible ? Visibility.Visible : Visibility.Collapsed;
+            }
         }
     }
 

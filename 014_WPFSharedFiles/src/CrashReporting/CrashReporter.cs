@@ -94,12 +94,12 @@ namespace WPFSharedFiles.CrashReporting
 
         /// <summary>
         /// When the managed side catches a crash, the native side is told to skip its next dump, so
-        /// one failure gives one report. This relies on native reporting having been initialized;
-        /// it is always initialized right after managed in InitializeCrashReporting.
+        /// one failure gives one report. A crash during managed setup comes before the native
+        /// reporter exists, and there is no dump to skip.
         /// </summary>
         private void ManagedCrashReporter_CrashDetected(object sender, EventArgs e)
         {
-            _nativeCrashReporter.PreventNextDump();
+            _nativeCrashReporter?.PreventNextDump();
         }
 
         private void InitializeNativeCrashReporting()

@@ -413,17 +413,15 @@ namespace WPFPropertiesPanel.ViewModel.Annotations
             // The shape is resolved first. A null shape clears the selection without changing the
             // callout type.
             UpdateCurrentCalloutShape(args);
-            ShowRemixCalloutFillColorSwatch = args.FillColorIsIndeterminate;
+            ShowRemixCalloutFillColorSwatch = !args.FillColorIsIndeterminate;
             // The casts throw if FillColor or BorderColor is null. The alpha is dropped because
             // opacity is carried by FillOpacity and BorderOpacity.
             RemixCalloutFillColor = ((Color)args.FillColor).AsOpaqueColor();
             RemixCalloutFillOpacity = args.FillOpacity;
             RemixCalloutBorderColor = ((Color)args.BorderColor).AsOpaqueColor();
             RemixCalloutBorderOpacity = args.BorderOpacity;
-            ShowRemixCalloutBorderColorSwatch = args.BorderColorIsIndeterminate;
-            // The cast truncates toward zero before storing. For example, 2.7 is stored and sent
-            // as 2.
-            RemixCalloutBorderThickness = (int)args.BorderThickness;
+            ShowRemixCalloutBorderColorSwatch = !args.BorderColorIsIndeterminate;
+            RemixCalloutBorderThickness = args.BorderThickness;
             // The styles are converted from the panel's string form into the enum values the combo
             // boxes bind to.
             CurrentRemixCalloutFillStyle = CalloutConverter.StringToFillStyle(args.FillStyle);

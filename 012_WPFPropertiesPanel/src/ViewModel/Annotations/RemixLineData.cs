@@ -38,6 +38,7 @@ namespace WPFPropertiesPanel.ViewModel.Annotations
         public static Dictionary<CalloutStyle, IEnumerable<RemixLineEnds>> LineEnds { get; } =
             new Dictionary<CalloutStyle, IEnumerable<RemixLineEnds>>() {
                 [CalloutStyle.Basic] = _basicLineEnds,
+                [CalloutStyle.Mixed] = _basicLineEnds,
                 [CalloutStyle.Urban] = _urbanLineEnds,
                 [CalloutStyle.Bold] = _boldLineEnds,
                 [CalloutStyle.Abstract] = _abstractLineEnds };

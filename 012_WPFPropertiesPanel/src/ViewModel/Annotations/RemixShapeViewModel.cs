@@ -452,10 +452,8 @@ namespace WPFPropertiesPanel.ViewModel.Annotations
             // The shape is resolved first; a null or empty shape clears the combo box selection
             // without notifying the panel.
             UpdateCurrentRemixShape(args);
-            // The flag named "IsIndeterminate" feeds the swatch visibility as it stands; the
-            // swatch is shown exactly when the selection's fill colours differ, so swapping this
-            // assignment for a negation changes what the view shows.
-            ShowRemixShapeFillColorSwatch = args.FillColorIsIndeterminate;
+            // The swatch is shown only when the selection's fill colours agree.
+            ShowRemixShapeFillColorSwatch = !args.FillColorIsIndeterminate;
             // Every setter assigned in this method pushes its value back to the properties panel
             // when it differs from the cached one, so a selection refresh also writes these values
             // to the selected callouts.
@@ -464,12 +462,8 @@ namespace WPFPropertiesPanel.ViewModel.Annotations
 
             RemixShapeBorderColor = args.BorderColor;
             RemixShapeBorderOpacity = args.BorderOpacity;
-            ShowRemixShapeBorderColorSwatch = args.BorderColorIsIndeterminate;
-            // Thickness is truncated toward zero to a whole number before it is stored, so 2.7
-            // becomes 2. The checked cast throws OverflowException for values beyond the Int32
-            // range, aborting the rest of this refresh, including the revertable flags and styles
-            // below.
-            RemixShapeBorderThickness = checked((Int32)args.BorderThickness);
+            ShowRemixShapeBorderColorSwatch = !args.BorderColorIsIndeterminate;
+            RemixShapeBorderThickness = args.BorderThickness;
 
             IsRemixShapeShapeRevertable = args.IsShapeRevertable;
             IsRemixShapeFillRevertable = args.FillRevertable;

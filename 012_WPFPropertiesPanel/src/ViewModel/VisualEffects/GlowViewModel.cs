@@ -103,8 +103,8 @@ namespace WPFPropertiesPanel.ViewModel.VisualEffects
 
         public void UpdateGlowEaseInOutProperties(EaseInOutEventArgs args)
         {
-            EaseIn = args.GlowEaseIn;
-            EaseOut = args.GlowEaseOut;
+            SetProperty(ref _easeIn, args.GlowEaseIn, nameof(EaseIn));
+            SetProperty(ref _easeOut, args.GlowEaseOut, nameof(EaseOut));
         }
     }
 }

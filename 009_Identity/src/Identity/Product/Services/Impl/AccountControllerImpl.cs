@@ -393,7 +393,7 @@ namespace Identity.Product.Services.Impl
 				}
 
 				#pragma warning disable ConfigureAwaitChecker
-				RetrieveUserDataAsync();
+				await RetrieveUserDataAsync();
 				#pragma warning restore ConfigureAwaitChecker
 			}
 			// ReSharper disable once CatchAllClause
@@ -639,7 +639,7 @@ namespace Identity.Product.Services.Impl
 			{
 				// The saved scope may be separated by commas or spaces. For saved "a,b" and
 				// expected [a,c], c is missing and b is no longer needed, so both flags are true.
-				var savedScopes = _profile.Token.Scope.Split(new[] {',', ' '});
+				var savedScopes = _profile.Token.Scope.Split(new[] {',', ' '}, StringSplitOptions.RemoveEmptyEntries);
 				expectedScopeMissing = _product.Credentials.Scopes.Except(savedScopes).Any();
 				scopeNoLongerNeeded = savedScopes.Except(_product.Credentials.Scopes).Any();
 			}
@@ -1410,7 +1410,7 @@ namespace Identity.Product.Services.Impl
 				var signOutRedirectUri = GetSignOutRedirectLink();
 				var query = HttpUtility.ParseQueryString(uriBuilderSignOut.Query);
 				query[NeverTranslateClass.NeverTranslate("client_id")] = _product.Credentials.ClientIdentifier;
-				query[NeverTranslateClass.NeverTranslate("returnTo")] = signOutRedirectUri.ToString();
+				query[NeverTranslateClass.NeverTranslate("returnTo")] = signOutRedirectUri?.ToString();
 				uriBuilderSignOut.Query = query.ToString();
 				// The browser opens only when the sign-out link has a path.
 				if (!String.IsNullOrEmpty(uriBuilderSignOut.Uri.AbsolutePath))
