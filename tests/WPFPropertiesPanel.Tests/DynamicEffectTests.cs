@@ -67,16 +67,20 @@ namespace WPFPropertiesPanel.Tests
         }
 
         [Fact]
-        public void UpdateEasingData_ShowsTheModelsEase_WithoutSendingItBack()
+        public void Refresh_ShowsTheModelsValuesAndEase_WithoutSendingThemBack()
         {
             var def = Vignette();
             def.EasingData = new EffectEasingData { IsEasingSupported = true, EaseInSeconds = 1.0, EaseOutSeconds = 0.5 };
             var vm = _factory.CreateDynamicEffectViewModel(def);
 
+            vm.UpdateProperties(Vignette(amount: 0.25).Properties);
             vm.UpdateEasingData(new EffectEasingData { IsEasingSupported = true, EaseInSeconds = 2.0, EaseOutSeconds = 0.5 });
+            vm.UpdateEasingData(null);
 
+            Assert.Equal(0.25, vm.Properties.First().Value);
             Assert.Equal(2.0, vm.EaseIn);
             Assert.Equal(0.5, vm.EaseOut);
+            _panel.Verify(p => p.ChangeEffectPropertyValue(It.IsAny<string>(), It.IsAny<DynamicProperty>(), It.IsAny<IPropertySetter>()), Times.Never);
             _panel.Verify(p => p.ChangeEffectEaseIn(It.IsAny<string>(), It.IsAny<double>()), Times.Never);
             _panel.Verify(p => p.ChangeEffectEaseOut(It.IsAny<string>(), It.IsAny<double>()), Times.Never);
         }

@@ -44,6 +44,15 @@ namespace WPFPropertiesPanel.DynamicProperties
             }
         }
 
+        /// <summary>
+        /// Shows the model's value; nothing goes through the change action.
+        /// </summary>
+        public void UpdateValue(object value)
+        {
+            _property.Value = value;
+            RaisePropertyChanged(nameof(Value));
+        }
+
         private bool _isRevertible;
         public bool IsRevertible
         {

@@ -137,7 +137,7 @@ namespace WPFPropertiesPanel.Effects
                 if (matchingProperties.Any())
                 {
                     var matching = matchingProperties.First();
-                    property.Value = matching.Value;
+                    property.UpdateValue(matching.Value);
                     property.IsRevertible = matching.IsRevertible;
                 }
             }
@@ -210,10 +210,15 @@ namespace WPFPropertiesPanel.Effects
 
         /// <summary>
         /// The model's ease values go to the fields, so the refresh sends nothing back to the
-        /// panel.
+        /// panel. Without easing data the values stay as they are.
         /// </summary>
         public void UpdateEasingData(EffectEasingData effectEasingData)
         {
+            if (effectEasingData == null)
+            {
+                return;
+            }
+
             IsEasingSupported = effectEasingData.IsEasingSupported;
             SetProperty(ref _easeIn, effectEasingData.EaseInSeconds, nameof(EaseIn));
             SetProperty(ref _easeOut, effectEasingData.EaseOutSeconds, nameof(EaseOut));
