@@ -11,13 +11,4 @@ namespace CamtasiaBA.ViewModel
         Uninstall,
         Cancel,
     }
-
-    public enum UserDataState
-    {
-        /// <summary>
-        /// Keep is zero, so an unset choice keeps user data rather than deleting it.
-        /// </summary>
-        Keep = 0,
-        Delete,
-    }
 }
