@@ -8,14 +8,13 @@ namespace QuavoVo
     {
         public static string FormRedirectUri(string target, string lang)
         {
-            string product = EditionConstants.RedirectProductName;
             // Parameters are concatenated without URL encoding; target and lang must already be
             // query-safe.
             return
                 NeverTranslateNS.NeverTranslateClass.NeverTranslate(
                     "https://www.redirects.example/redirect.asp?target=" + target +
-                    "&product=" + product +
-                    "&ver=23.0.2" +
+                    "&product=" + EditionConstants.RedirectProductName +
+                    "&ver=" + VersionConstants.CurrVersionNoBuild +
                     "&lang=" + lang +
                     "&os=win");
         }
