@@ -76,9 +76,9 @@ namespace EditionConstantsCS
 
 			// The install language is a three-letter Windows name such as "enu" or "deu". An empty
 			// or unknown value matches nothing and falls back to en-US.
-			var language = _supportedCultureList.Select(CultureInfo.CreateSpecificCulture)
+			var culture = _supportedCultureList.Select(CultureInfo.CreateSpecificCulture)
 				.FirstOrDefault(sc => sc.ThreeLetterWindowsLanguageName.Equals(installLanguage, StringComparison.InvariantCultureIgnoreCase));
-			return language ?? CultureInfo.CreateSpecificCulture(DefaultCulture);
+			return culture ?? CultureInfo.CreateSpecificCulture(DefaultCulture);
 		}
 		/// <summary>
 		/// Gets the language that was selected during install.
@@ -105,17 +105,17 @@ namespace EditionConstantsCS
 
 			// A key that exists but has no InstallLang value also yields "enu"; whitespace is
 			// caught below.
-			var sz = Convert.ToString(key.GetValue("InstallLang", "enu"));
+			var installLanguage = Convert.ToString(key.GetValue("InstallLang", "enu"));
 			// The key is closed only after the value has been read; the early returns above have
 			// no key to close.
 			key.Close();
 
-			if (string.IsNullOrWhiteSpace(sz))
+			if (string.IsNullOrWhiteSpace(installLanguage))
 			{
-				sz = "enu";
+				installLanguage = "enu";
 			}
 
-			return sz;
+			return installLanguage;
 		}
 
 	}
