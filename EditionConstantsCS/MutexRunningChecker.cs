@@ -14,9 +14,9 @@ namespace EditionConstantsCS
 			bool running = false;
 			try
 			{
-				Mutex m = Mutex.OpenExisting(strMutex);
+				Mutex mutex = Mutex.OpenExisting(strMutex);
 				running = true;
-				m.Close();
+				mutex.Close();
 			}
 			catch (UnauthorizedAccessException)
 			{
