@@ -9,13 +9,13 @@ namespace SupportTool.Collection
         /// Returns the newest file in the temp folder whose name starts with the prefix, or an
         /// empty string when none matches.
         /// </summary>
-        public static string GetLatestPath(string productDiag)
+        public static string GetLatestPath(string prefix)
         {
             var tempDir = new DirectoryInfo(Path.GetTempPath());
-            var enumerable = tempDir.EnumerateFiles($"{productDiag}*", SearchOption.TopDirectoryOnly);
-            if (!enumerable.Any())
+            var matchingFiles = tempDir.EnumerateFiles($"{prefix}*", SearchOption.TopDirectoryOnly);
+            if (!matchingFiles.Any())
                 return string.Empty;
-            var latestFile = tempDir.GetFiles().Where(x => x != null).Where(x => x.Name.StartsWith(productDiag, System.StringComparison.OrdinalIgnoreCase)).OrderByDescending(x => x.LastWriteTime).First();
+            var latestFile = tempDir.GetFiles().Where(x => x != null).Where(x => x.Name.StartsWith(prefix, System.StringComparison.OrdinalIgnoreCase)).OrderByDescending(x => x.LastWriteTime).First();
             return latestFile.FullName;
         }
     }
