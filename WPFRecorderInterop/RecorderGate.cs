@@ -17,34 +17,34 @@ namespace WPFRecorderInterop
 		private unsafe RecorderManager* _recorderManager;
 
 		public virtual event EventHandler<SDKErrorEventArgs> SDKErrorRaised;
-		protected virtual void raise_SDKErrorRaised(object value0, WPFRecorderInteropTypes.EventArg.SDKErrorEventArgs value1)
+		protected virtual void raise_SDKErrorRaised(object sender, WPFRecorderInteropTypes.EventArg.SDKErrorEventArgs e)
 		{
 			// Copying the handler to a local means an unsubscribe between the null check and the
 			// call cannot make it null.
-			var h = SDKErrorRaised;
-			if(h != null)
+			var handler = SDKErrorRaised;
+			if(handler != null)
 			{
-				h(value0,value1);
+				handler(sender,e);
 			}
 		}
 
 		public virtual event EventHandler<VolumeUpdatedArgs> SystemVolumeUpdated;
-		protected virtual void raise_SystemVolumeUpdated(object value0, WPFRecorderInteropTypes.EventArg.VolumeUpdatedArgs value1)
+		protected virtual void raise_SystemVolumeUpdated(object sender, WPFRecorderInteropTypes.EventArg.VolumeUpdatedArgs e)
 		{
-			var h = SystemVolumeUpdated;
-			if(h != null)
+			var handler = SystemVolumeUpdated;
+			if(handler != null)
 			{
-				h(value0,value1);
+				handler(sender,e);
 			}
 		}
 
 		public virtual event EventHandler<VolumeUpdatedArgs> MicrophoneVolumeUpdated;
-		protected virtual void raise_MicrophoneVolumeUpdated(object value0, WPFRecorderInteropTypes.EventArg.VolumeUpdatedArgs value1)
+		protected virtual void raise_MicrophoneVolumeUpdated(object sender, WPFRecorderInteropTypes.EventArg.VolumeUpdatedArgs e)
 		{
-			var h = MicrophoneVolumeUpdated;
-			if(h != null)
+			var handler = MicrophoneVolumeUpdated;
+			if(handler != null)
 			{
-				h(value0,value1);
+				handler(sender,e);
 			}
 		}
 
@@ -221,9 +221,9 @@ namespace WPFRecorderInterop
 		#region IDisposable Implementation
 		#region Dispose Pattern
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
 		{
-			if((A_0))
+			if(disposing)
 				Destroy();
 			else
 				Destroy();
