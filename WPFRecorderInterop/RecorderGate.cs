@@ -55,9 +55,9 @@ namespace WPFRecorderInterop
 		public virtual unsafe void Initialize(IntPtr hinstance)
 		{
 			var mouseHook = MouseHook_ctor();
-			MouseHook_SetHinstance(mouseHook, (HINSTANCE__*)(void*)hinstance);
+			MouseHook_SetHinstance(mouseHook, (HINSTANCE__*)hinstance);
 			var keyboardHook = KeyboardHook_ctor();
-			KeyboardHook_SetHinstance(keyboardHook, (HINSTANCE__*)(void*)hinstance);
+			KeyboardHook_SetHinstance(keyboardHook, (HINSTANCE__*)hinstance);
 			
 			AddErrorListener();
 			AddPeakListener();
@@ -132,7 +132,7 @@ namespace WPFRecorderInterop
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual unsafe bool MaskWindow(IntPtr hwnd, [MarshalAs(UnmanagedType.U1)] bool isMaskWindow)
 		{
-			var returnVal = WindowMasker_MaskWindow(_windowMasker, (HWND__*)(void*)hwnd, isMaskWindow);
+			var returnVal = WindowMasker_MaskWindow(_windowMasker, (HWND__*)hwnd, isMaskWindow);
 			GC.KeepAlive(this);
 			return returnVal;
 		}
