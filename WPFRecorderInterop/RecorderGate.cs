@@ -82,41 +82,41 @@ namespace WPFRecorderInterop
 
 		public virtual unsafe void SetRecordingRect(System.Drawing.Rectangle rect)
 		{
-			var screenSets = RecorderSettings_GetScreenSettings(_recorderSettings);
-			ScreenSettings_SetOffsetX(screenSets, rect.X);
-			ScreenSettings_SetOffsetY(screenSets, rect.Y);
-			ScreenSettings_SetWidth(screenSets, rect.Width);
-			ScreenSettings_SetHeight(screenSets, rect.Height);
-			RecorderSettings_SetScreenSettings(_recorderSettings, screenSets);
+			var screenSettings = RecorderSettings_GetScreenSettings(_recorderSettings);
+			ScreenSettings_SetOffsetX(screenSettings, rect.X);
+			ScreenSettings_SetOffsetY(screenSettings, rect.Y);
+			ScreenSettings_SetWidth(screenSettings, rect.Width);
+			ScreenSettings_SetHeight(screenSettings, rect.Height);
+			RecorderSettings_SetScreenSettings(_recorderSettings, screenSettings);
 			GC.KeepAlive(this);
 		}
 
 		public virtual unsafe void SetScreenMaxFrameRate(int frameRate)
 		{
-			var screenSets = RecorderSettings_GetScreenSettings(_recorderSettings);
-			ScreenSettings_SetMaxFrameRate(screenSets, frameRate);
-			RecorderSettings_SetScreenSettings(_recorderSettings, screenSets);
+			var screenSettings = RecorderSettings_GetScreenSettings(_recorderSettings);
+			ScreenSettings_SetMaxFrameRate(screenSettings, frameRate);
+			RecorderSettings_SetScreenSettings(_recorderSettings, screenSettings);
 			GC.KeepAlive(this);
 		}
 
 		public virtual unsafe void SetScreenEncoder(WPFRecorderInteropTypes.DataTypes.ScreenEncoderMode mode)
 		{
-			var screenSets = RecorderSettings_GetScreenSettings(_recorderSettings);
+			var screenSettings = RecorderSettings_GetScreenSettings(_recorderSettings);
 			// Any other mode value leaves the callback mode unchanged.
 			switch (mode)
 			{
 				case WPFRecorderInteropTypes.DataTypes.ScreenEncoderMode.AUTO_SWITCH_RECORDER:
 				{
-					ScreenSettings_SetScreenRecordingCallbackMode(screenSets, ScreenRecordingCallbackMode.ScreenRecording_AUTO_SWITCH);
+					ScreenSettings_SetScreenRecordingCallbackMode(screenSettings, ScreenRecordingCallbackMode.ScreenRecording_AUTO_SWITCH);
 					break;
 				}
 				case WPFRecorderInteropTypes.DataTypes.ScreenEncoderMode.FORCE_USE_DIRECTX_RECORDER:
 				{
-					ScreenSettings_SetScreenRecordingCallbackMode(screenSets, ScreenRecordingCallbackMode.ScreenRecording_FORCE_USE_DIRECTX);
+					ScreenSettings_SetScreenRecordingCallbackMode(screenSettings, ScreenRecordingCallbackMode.ScreenRecording_FORCE_USE_DIRECTX);
 					break;
 				}
 			}
-			RecorderSettings_SetScreenSettings(_recorderSettings, screenSets);
+			RecorderSettings_SetScreenSettings(_recorderSettings, screenSettings);
 			GC.KeepAlive(this);
 		}
 
@@ -124,25 +124,25 @@ namespace WPFRecorderInterop
 		public virtual bool CanAccessMicrophone()
 		{
 			// Inverts the native "cannot init" result into "can access".
-			var returnVal = !AudioRecordingSource_CanNotInit();
+			var canAccess = !AudioRecordingSource_CanNotInit();
 			GC.KeepAlive(this);
-			return returnVal;
+			return canAccess;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual unsafe bool MaskWindow(IntPtr hwnd, [MarshalAs(UnmanagedType.U1)] bool isMaskWindow)
 		{
-			var returnVal = WindowMasker_MaskWindow(_windowMasker, (HWND__*)hwnd, isMaskWindow);
+			var succeeded = WindowMasker_MaskWindow(_windowMasker, (HWND__*)hwnd, isMaskWindow);
 			GC.KeepAlive(this);
-			return returnVal;
+			return succeeded;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual unsafe bool IsWindowMaskingAvailable()
 		{
-			var returnVal = WindowMasker_IsWindowSupported(_windowMasker);
+			var isAvailable = WindowMasker_IsWindowSupported(_windowMasker);
 			GC.KeepAlive(this);
-			return returnVal;
+			return isAvailable;
 		}
 		private delegate void RecorderSDKErrorDelegate(recorderSDKError errorCode);
 		private delegate void WebcamSDKErrorDelegate(webcamSDKError errorCode);
