@@ -46,10 +46,10 @@ namespace CrashReportingInterop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // The native handler is released on both paths.
-            if (A_0)
+            if (disposing)
             {
                 ReleaseHandler();
             }
