@@ -78,9 +78,9 @@ namespace WPFSharedFiles.CrashReporting
                 SubmissionToken = "<crash-reporting-submission-token>",
                 SendCrashLater = false,
                 ProductName = "Selnozo",
-                PrivacyPolicyUrl = QuavoVo.RedirectHelper.FormRedirectUri("tsprivacy"),
-                SupportPageUrl = QuavoVo.RedirectHelper.FormRedirectUri("tssupport"),
-                ContactPageUrl = QuavoVo.RedirectHelper.FormRedirectUri("tscontact"),
+                PrivacyPolicyUrl = QuavoVo.RedirectHelper.FormRedirectUri(QuavoVo.SelnozoURLTargets.TSC_URL_TARGET_CAMSTUDIO_OBSADEX_PRIVACY),
+                SupportPageUrl = QuavoVo.RedirectHelper.FormRedirectUri(QuavoVo.SelnozoURLTargets.TSC_URL_TARGET_CAMSTUDIO_LEARNING_TECH_SUPPORT),
+                ContactPageUrl = QuavoVo.RedirectHelper.FormRedirectUri(QuavoVo.SelnozoURLTargets.TSC_URL_TARGET_CAMSTUDIO_OBSADEX_CONTACT),
                 RetrieveOwnerWindow = () => _applicationMainWindowWrapper.Hwnd
             };
             // The edition name travels with every managed report as an extra attribute.

@@ -1,7 +1,7 @@
 namespace QuavoVo
 {
     /// <summary>
-    /// Redirect target keys. The privacy, support and contact keys match the literals the crash
+    /// Redirect target keys. The privacy, support and contact keys are the ones the crash
     /// reporter passes to FormRedirectUri.
     /// </summary>
     public static class SelnozoURLTargets
