@@ -117,12 +117,12 @@ namespace WPFSharedFiles.CrashReporting
         private void NativeCrashReporter_GetCrashFeedback(object sender, GetCrashFeedbackEventArgs e)
         {
             var sendCrash = e.SendCrash;
-            var message = e.Comments;
+            var comments = e.Comments;
             var name = e.Name;
             var email = e.Email;
-            _managedCrashReporter?.GetCrashFeedback(out sendCrash, out message, out name, out email);
+            _managedCrashReporter?.GetCrashFeedback(out sendCrash, out comments, out name, out email);
             e.SendCrash = sendCrash;
-            e.Comments = message;
+            e.Comments = comments;
             e.Name = name;
             e.Email = email;
         }
