@@ -16,9 +16,9 @@ namespace WPFSharedFiles.Badging
 
         public void Adapt(object badgeHostControl, Badge badge)
         {
-            if (badgeHostControl is T t)
+            if (badgeHostControl is T typedHostControl)
             {
-                OnAdaptContent(t, badge);
+                OnAdaptContent(typedHostControl, badge);
             }
             else
             {

@@ -102,9 +102,9 @@ namespace WPFSharedFiles.Badging
             {
                 if (menu.GetValue(BadgingService.BadgeProperty) is Badge badge)
                 {
-                    foreach (object i in menu.Items)
+                    foreach (object item in menu.Items)
                     {
-                        if (MenuHasVisibleBadge(i as MenuItem))
+                        if (MenuHasVisibleBadge(item as MenuItem))
                         {
                             hideIndependent = false;
                             break;
