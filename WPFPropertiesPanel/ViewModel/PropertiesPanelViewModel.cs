@@ -135,7 +135,7 @@ namespace WPFPropertiesPanel.ViewModel
 
             _propertiesPanel = propertiesPanel ?? throw new ArgumentNullException(nameof(propertiesPanel));
             _propertiesPanel.UpdateUI += UpdateUIHandler;
-            _propertiesPanel.ThumbnailLoaded += ThumbnailLoadedHander;
+            _propertiesPanel.ThumbnailLoaded += ThumbnailLoadedHandler;
             // A panel reset and a loudness normalization change both just re-announce the same
             // binding.
             _propertiesPanel.PropertiesPanelReset += (_, __) =>
@@ -453,7 +453,7 @@ namespace WPFPropertiesPanel.ViewModel
             AudioEmphasizeViewModel.BypassableEffectViewModel.UpdateIsBypassed();
         }
 
-        private void ThumbnailLoadedHander(object sender, InteropDependencies.Thumbnail.ThumbnailLoadedEventArgs args)
+        private void ThumbnailLoadedHandler(object sender, InteropDependencies.Thumbnail.ThumbnailLoadedEventArgs args)
         {
             // Freezing makes the image usable from threads other than the one that created it. It
             // is done before any check so every thumbnail passed on is frozen.
@@ -467,9 +467,9 @@ namespace WPFPropertiesPanel.ViewModel
             {
                 // Thumbnails can arrive after the selection has changed. A marker that is no
                 // longer selected is skipped, and so is a null image.
-                var pm = TimelineSelectionState.SelectedMarkers
+                var selectedMarker = TimelineSelectionState.SelectedMarkers
                             .Where(sm => sm.MarkerId == args.Id).FirstOrDefault();
-                if (pm == null)
+                if (selectedMarker == null)
                 {
                     return;
                 }
@@ -479,7 +479,7 @@ namespace WPFPropertiesPanel.ViewModel
                     return;
                 }
 
-                pm.Thumbnail = args.Thumbnail;
+                selectedMarker.Thumbnail = args.Thumbnail;
             }
             else if (args.RequestSource == "QuickProperties_VisualPropertyThumbnail")
             {
@@ -1301,7 +1301,7 @@ namespace WPFPropertiesPanel.ViewModel
 
             // This compares the old and new state before overwriting it. That way command
             // availability is re-queried only when the multiselect state actually flips.
-            bool changes = TimelineSelectionState.Multiselect != args.Multiselect;
+            bool multiselectChanged = TimelineSelectionState.Multiselect != args.Multiselect;
             TimelineSelectionState.Multiselect = args.Multiselect;
             MultipleAnnotationsSelected = args.MultipleAnnotationsSelected;
 
@@ -1341,7 +1341,7 @@ namespace WPFPropertiesPanel.ViewModel
             // This getter depends on flags set above, so it is announced after they are updated.
             OnPropertyChanged(nameof(ShouldShowBasicSectionPresetButton));
 
-            if (changes)
+            if (multiselectChanged)
             {
                 // This makes WPF re-evaluate the CanExecute of every command.
                 CommandManager.InvalidateRequerySuggested();
@@ -1625,13 +1625,13 @@ namespace WPFPropertiesPanel.ViewModel
                 return _RevertHighlightCalloutCommand ?? (_RevertHighlightCalloutCommand = new RelayCommand(
                   () =>
                   {
-                      RevertHightlight();
+                      RevertHighlight();
                   },
                   () => { return true; })); // sure, can always revert
             }
         }
 
-        private void RevertHightlight()
+        private void RevertHighlight()
         {
             // Calculate which Highlight properties are revertable
             List<InteropDependencies.PropertiesPanel.PropertyType> propertiesToRevert = new List<InteropDependencies.PropertiesPanel.PropertyType>();
@@ -1677,11 +1677,11 @@ namespace WPFPropertiesPanel.ViewModel
             for (int i = 0; i < len; ++i)
             {
                 var argsMarker = args.MarkersSelected[i];
-                var pm = TimelineSelectionState.SelectedMarkers[i];
-                pm.MarkerName = argsMarker.MarkerName;
-                pm.MediaId = argsMarker.MediaId;
-                pm.MarkerId = argsMarker.MarkerId;
-                pm.MarkerIdentifier = argsMarker.MarkerIdentifier;
+                var selectedMarker = TimelineSelectionState.SelectedMarkers[i];
+                selectedMarker.MarkerName = argsMarker.MarkerName;
+                selectedMarker.MediaId = argsMarker.MediaId;
+                selectedMarker.MarkerId = argsMarker.MarkerId;
+                selectedMarker.MarkerIdentifier = argsMarker.MarkerIdentifier;
             }
 
             //Add a new marker
@@ -1692,9 +1692,9 @@ namespace WPFPropertiesPanel.ViewModel
                      ++i)
                 {
                     var argsMarker = args.MarkersSelected[i];
-                    PropertiesPanelMarkerViewModel pMarker = new PropertiesPanelMarkerViewModel(_propertiesPanel, argsMarker.MarkerId, argsMarker.MediaId, argsMarker.MarkerName,
+                    PropertiesPanelMarkerViewModel markerViewModel = new PropertiesPanelMarkerViewModel(_propertiesPanel, argsMarker.MarkerId, argsMarker.MediaId, argsMarker.MarkerName,
                         argsMarker.MarkerIdentifier);
-                    TimelineSelectionState.SelectedMarkers.Add(pMarker);
+                    TimelineSelectionState.SelectedMarkers.Add(markerViewModel);
                 }
             }
             else //Remove markers that are no longer being selected
@@ -1731,8 +1731,8 @@ namespace WPFPropertiesPanel.ViewModel
             _propertiesPanel.GetCurrentDimensions(ref projWidth, ref projHeight);
             // Thumbnails are 50 high and as wide as the project aspect ratio allows. Example: a
             // 1920×1080 project gives 88×50, because 50 × 1.777… is truncated to 88.
-            double ratio = (double)projWidth / (double)projHeight;
-            var thumbnailSize = new Size((int)((double)50 * ratio), 50);
+            double ratio = (double)projWidth / projHeight;
+            var thumbnailSize = new Size((int)(50 * ratio), 50);
             return thumbnailSize;
         }
 
@@ -2088,7 +2088,7 @@ namespace WPFPropertiesPanel.ViewModel
 
         #region MaxQuizNameLength
 
-        private static int _nMaxQuizNameLength = 0;
+        private static int _MaxQuizNameLength = 0;
 
         /// <summary>
         /// This is cached like MaxAnswers: static, and fetched again while the value is still 0.
@@ -2097,11 +2097,11 @@ namespace WPFPropertiesPanel.ViewModel
         {
             get
             {
-                if (_nMaxQuizNameLength > 0)
-                    return _nMaxQuizNameLength;
+                if (_MaxQuizNameLength > 0)
+                    return _MaxQuizNameLength;
 
-                _nMaxQuizNameLength = _propertiesPanel.GetMaxQuizTextLength();
-                return _nMaxQuizNameLength;
+                _MaxQuizNameLength = _propertiesPanel.GetMaxQuizTextLength();
+                return _MaxQuizNameLength;
             }
         }
 
