@@ -33,10 +33,10 @@ namespace WPFPropertiesPanel.Effects
         /// <summary>
         /// Ctor.
         /// </summary>
-        /// <param name="dynamicDynamicEffectViewModelFactory">Factory for DynamicEffectViewModels.</param>
-        public PropertiesPanelSourceEffectsViewModel(IDynamicEffectViewModelFactory dynamicDynamicEffectViewModelFactory)
+        /// <param name="dynamicEffectViewModelFactory">Factory for DynamicEffectViewModels.</param>
+        public PropertiesPanelSourceEffectsViewModel(IDynamicEffectViewModelFactory dynamicEffectViewModelFactory)
         {
-            _dynamicEffectViewModelFactory = dynamicDynamicEffectViewModelFactory ?? throw new ArgumentNullException(nameof(dynamicDynamicEffectViewModelFactory));
+            _dynamicEffectViewModelFactory = dynamicEffectViewModelFactory ?? throw new ArgumentNullException(nameof(dynamicEffectViewModelFactory));
         }
         #endregion
 

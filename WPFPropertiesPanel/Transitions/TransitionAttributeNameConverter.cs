@@ -51,16 +51,16 @@ namespace WPFPropertiesPanel.Transitions
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            if (value is string s)
+            if (value is string attributeName)
             {
-                if (_stringTable.TryGetValue(s, out var s1))
+                if (_stringTable.TryGetValue(attributeName, out var resourceKey))
                 {
                     // If the resource lookup returns null for a mapped key, that null is returned
                     // as the converted value.
-                    return GetResourceString(s1);
+                    return GetResourceString(resourceKey);
                 }
 
-                return s;
+                return attributeName;
             }
             return DependencyProperty.UnsetValue;
         }

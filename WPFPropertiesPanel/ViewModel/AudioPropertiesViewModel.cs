@@ -249,7 +249,7 @@ namespace WPFPropertiesPanel.ViewModel
 			}
 		}
 
-		private void AudiateLinkStateChangedHandler(bool obj)
+		private void AudiateLinkStateChangedHandler(bool isLinked)
 		{
 			OnPropertyChanged(nameof(IsEditingInAudiate));
 		}

@@ -36,7 +36,7 @@ namespace WPFPropertiesPanel.ViewModel.Annotations
         private bool _showRemixCalloutFillColorSwatch = true;
         private bool _showRemixCalloutBorderColorSwatch = true;
         public RemixCalloutViewModel(IPropertiesPanel propertiesPanel,
-                                     IGetPropertySetterProvider getPropertySetter,
+                                     IGetPropertySetterProvider getPropertySetterProvider,
                                      IControlCommandCombiner controlCommandCombiner,
                                      ICalloutSelectionStateViewModel calloutSelectionStateViewModel,
                                      IThemePickerFactory themePickerFactory,
@@ -47,7 +47,7 @@ namespace WPFPropertiesPanel.ViewModel.Annotations
             // Every dependency is required. A null argument fails here rather than at the first
             // setter or command that uses it.
             _propertiesPanel = propertiesPanel ?? throw new ArgumentNullException(nameof(propertiesPanel));
-            _getPropertySetterProvider = getPropertySetter ?? throw new ArgumentNullException(nameof(getPropertySetter));
+            _getPropertySetterProvider = getPropertySetterProvider ?? throw new ArgumentNullException(nameof(getPropertySetterProvider));
             _controlCommandCombiner = controlCommandCombiner ?? throw new ArgumentNullException(nameof(controlCommandCombiner));
             CalloutSelectionStateViewModel = calloutSelectionStateViewModel ?? throw new ArgumentNullException(nameof(calloutSelectionStateViewModel));
             ThemeColorPaletteFactory = themeColorPaletteFactory ?? throw new ArgumentNullException(nameof(themeColorPaletteFactory));
