@@ -93,11 +93,10 @@ namespace WPFPropertiesPanel.Effects
         /// <returns>New or existing DynamicEffectViewModel instance.</returns>
         public DynamicEffectViewModel CreateDynamicEffectViewModel(PropertiesEffectDef effectDef)
         {
-            // Matching compares both sides after a cast to EffectDef, so which == applies depends
-            // on EffectDef's operator, if one is defined; without one this is reference equality.
-            // Whichever it is, a def that matches an existing entry gets that cached view model
-            // back rather than a new one.
-            var effectViewModel = _dynamicEffectViewModels.FirstOrDefault(devm => (EffectDef)devm.EffectDef == (EffectDef)effectDef);
+            // Matching uses EffectDef's == operator, which compares model name and category. A
+            // def that matches an existing entry gets that cached view model back rather than a
+            // new one.
+            var effectViewModel = _dynamicEffectViewModels.FirstOrDefault(cached => cached.EffectDef == effectDef);
 
             // Only a miss creates a view model, so each distinct effect def gets at most one
             // DynamicEffectViewModel for the factory's lifetime.
@@ -128,9 +127,9 @@ namespace WPFPropertiesPanel.Effects
         public SourceEffectViewModel CreateSourceEffectViewModel(SourceEffectDef effectDef)
         {
             // Source effects are cached separately from dynamic effects, using the same
-            // cast-to-EffectDef comparison, so a def is looked up only among earlier source effect
-            // view models.
-            var sourceEffectViewModel = _sourceEffectViewModels.FirstOrDefault(sevm => (EffectDef)sevm.EffectDef == (EffectDef)effectDef);
+            // EffectDef comparison, so a def is looked up only among earlier source effect view
+            // models.
+            var sourceEffectViewModel = _sourceEffectViewModels.FirstOrDefault(cached => cached.EffectDef == effectDef);
 
             if (sourceEffectViewModel == null)
             {

@@ -80,9 +80,8 @@ namespace WPFPropertiesPanel.Effects
         {
             foreach (var effectDef in sourceEffects)
             {
-                // A def with no matching view model is skipped. Matching uses Equals rather than
-                // the factory's cast-to-EffectDef comparison, so the two lookups follow
-                // EffectDef's overrides separately.
+                // A def with no matching view model is skipped. Matching uses Equals, which
+                // compares the same way as the factory's == lookup.
                 EffectViewModels.FirstOrDefault(sevm => sevm.EffectDef.Equals(effectDef))?.UpdateProperties(effectDef.Properties);
             }
         }
