@@ -435,7 +435,7 @@ namespace WPFPropertiesPanel.Effects
                     case PropertyType.VisualEffect_BlendModeInvert:
                         // Only the value 1 maps to true. 0 and any other number give false. The
                         // same rule applies to the other Invert and FreezeEndFrame flags below.
-                        BlendModeViewModel.Invert = elem.Value == 1 ? true : false;
+                        BlendModeViewModel.Invert = elem.Value == 1;
                         break;
                     case PropertyType.VisualEffect_BlendModeBlendingRangeMode:
                         BlendModeViewModel.UpdateBlendingRangeChannelParameters(elem.Value);
@@ -456,16 +456,16 @@ namespace WPFPropertiesPanel.Effects
                         BlurRegionViewModel.Shape = (WPFPropertiesPanel.BlurRegion.Shapes)elem.Value;
                         break;
                     case PropertyType.VisualEffect_BlurRegionInvert:
-                        BlurRegionViewModel.Invert = elem.Value == 1 ? true : false;
+                        BlurRegionViewModel.Invert = elem.Value == 1;
                         break;
                     case PropertyType.VisualEffect_FreezeRegionShape:
                         FreezeRegionViewModel.Shape = (WPFPropertiesPanel.FreezeRegion.Shapes)elem.Value;
                         break;
                     case PropertyType.VisualEffect_FreezeRegionInvert:
-                        FreezeRegionViewModel.Invert = elem.Value == 1 ? true : false;
+                        FreezeRegionViewModel.Invert = elem.Value == 1;
                         break;
                     case PropertyType.VisualEffect_FreezeRegionFreezeEndFrame:
-                        FreezeRegionViewModel.FreezeEndFrame = elem.Value == 1 ? true : false;
+                        FreezeRegionViewModel.FreezeEndFrame = elem.Value == 1;
                         break;
                 }
             }
