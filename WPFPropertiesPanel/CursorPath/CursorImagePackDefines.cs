@@ -15,12 +15,12 @@ namespace WPFPropertiesPanel.CursorPath
         public const string MacCursorsPackName = "Mac";
 
         /// <summary>
-        /// The identifier for the Recorded cursor image pack for all systems
+        /// The identifier for the Recorded cursor image pack for all systems. The Recorded pack is
+        /// keyed by a fixed identifier string rather than a display name, unlike the other packs.
         /// </summary>
         public const string RecordedCursorsPackName = "2b7b6af1-7a1f-11e2-83d0-0017f200be7f";
         /// <summary>
-        /// The Recorded pack is keyed by a fixed identifier string rather than a display name,
-        /// unlike the other packs.
+        /// The name of the Custom cursor image pack
         /// </summary>
         public const string CustomCursorsPackName = "Custom";
     }
