@@ -30,14 +30,13 @@ namespace Zoom.ZoomAPI
 
             response.EnsureSuccessStatusCode();
 
-            string filePath = downloadFilePath;
             // Without a Content-Length header totalBytes stays -1 and no progress is reported at
             // all.
             long totalBytes = response.Content.Headers.ContentLength ?? -1;
             bool canReportProgress = totalBytes != -1;
             // FileMode.Create overwrites any existing file at the path, and FileShare.None keeps
             // other readers out until the download finishes.
-            using (var fs = new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None))
+            using (var fileStream = new FileStream(downloadFilePath, FileMode.Create, FileAccess.Write, FileShare.None))
             using (var contentStream = await response.Content.ReadAsStreamAsync())
             {
                 byte[] buffer = new byte[1024];
@@ -46,7 +45,7 @@ namespace Zoom.ZoomAPI
 
                 while ((read = await contentStream.ReadAsync(buffer, 0, buffer.Length, cancellationToken)) > 0)
                 {
-                    await fs.WriteAsync(buffer, 0, read, cancellationToken);
+                    await fileStream.WriteAsync(buffer, 0, read, cancellationToken);
                     totalRead += read;
                     if (canReportProgress)
                     {
@@ -60,7 +59,7 @@ namespace Zoom.ZoomAPI
                     }
                 }
 
-                return filePath;
+                return downloadFilePath;
             }
         }
     }
