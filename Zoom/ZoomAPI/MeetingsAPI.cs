@@ -29,9 +29,7 @@ namespace Zoom.ZoomAPI
 
             using HttpClient httpClient = new HttpClient();
             HttpResponseMessage httpResponse = await httpClient.SendAsync(request);
-            string raw = await httpResponse.Content.ReadAsStringAsync();
-
-            return raw;
+            return await httpResponse.Content.ReadAsStringAsync();
         }
     }
 }
