@@ -94,9 +94,9 @@ namespace Zoom.ZoomAPI
             return result;
         }
 
-        private async Task<(string nextPageToken, List<MeetingWithRecordings> meetingsWithGroupedRecordings)> GetMeetingsBetweenDatesAsync(DateTime startDate, DateTime endDate, string nextPageToken)
+        private async Task<(string nextPageToken, List<MeetingWithRecordings> meetingsWithRecordings)> GetMeetingsBetweenDatesAsync(DateTime startDate, DateTime endDate, string nextPageToken)
         {
-            (string nextPageToken, List<MeetingWithRecordings> meetingsWithGroupedRecordings) result = (string.Empty, new List<MeetingWithRecordings>());
+            (string nextPageToken, List<MeetingWithRecordings> meetingsWithRecordings) result = (string.Empty, new List<MeetingWithRecordings>());
 
             string from = startDate.ToString("yyyy-MM-dd");
             string to = endDate.ToString("yyyy-MM-dd");
@@ -145,7 +145,7 @@ namespace Zoom.ZoomAPI
                         });
                 }
 
-                result.meetingsWithGroupedRecordings.Add(meetingWithRecordings);
+                result.meetingsWithRecordings.Add(meetingWithRecordings);
             }
 
             // Normalises a null token to empty so the paging loop's stop test treats both alike.
