@@ -54,9 +54,7 @@ namespace Zoom.ZoomAPI
                     if (rangeStartDate < startDate)
                         rangeStartDate = startDate;
 
-                    var meetingsForRange = new List<MeetingWithRecordings>();
-                    var recordingsThisRange = await GetAllMeetingsBetweenDatesAsync(rangeStartDate, rangeEndDate);
-                    meetingsForRange.AddRange(recordingsThisRange);
+                    List<MeetingWithRecordings> meetingsForRange = await GetAllMeetingsBetweenDatesAsync(rangeStartDate, rangeEndDate);
 
                     // Results are delivered per window, newest first, and empty windows produce no
                     // callback.
@@ -113,7 +111,7 @@ namespace Zoom.ZoomAPI
 
             // A null or unparsable body and a body without meetings both end paging, with an empty
             // token and an empty list.
-            if (response == null || response?.Meetings == null)
+            if (response == null || response.Meetings == null)
                 return result;
 
             foreach (Meeting meeting in response.Meetings)
