@@ -25,9 +25,9 @@ namespace Zoom
                 // The resource name is the namespace plus ".Zoom.ico", so renaming the namespace
                 // or the icon file breaks the lookup; the stream is disposed once the Icon has
                 // been built from it.
-                using (Stream str = Assembly.GetExecutingAssembly().GetManifestResourceStream(typeof(ZoomPlugin).Namespace + @".Zoom.ico"))
+                using (Stream iconStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(typeof(ZoomPlugin).Namespace + @".Zoom.ico"))
                 {
-                    return new Icon(str);
+                    return new Icon(iconStream);
                 }
             }
         }
