@@ -8,13 +8,13 @@ namespace NeverTranslateNS
         /// Used so that we manually check what strings are translated and not.  There is another tool that looks at this
         /// method and doesn't attempt to translate strings declared through this method.
         /// </summary>
-        /// <param name="s"></param>
+        /// <param name="text"></param>
         /// <returns></returns>
-        public static string NeverTranslate(string s)
+        public static string NeverTranslate(string text)
         {
             // Returns the argument unchanged; the call exists only so string-extraction tooling
             // can recognise literals that must stay untranslated.
-            return s;
+            return text;
         }
     }
 }
