@@ -98,7 +98,7 @@ namespace Zoom.ViewModel
         public void UpdateGroupDownloadStatus(GroupDownloadStatusChangedEventArgs e)
         {
             // Events for a group id not in this meeting are ignored.
-            var group = _recordingGroups.FirstOrDefault((group) => group.GroupId == e.GroupId);
+            var group = _recordingGroups.FirstOrDefault(recordingGroup => recordingGroup.GroupId == e.GroupId);
             
             if (group == null)
                 return;
