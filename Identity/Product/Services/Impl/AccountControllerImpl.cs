@@ -152,7 +152,7 @@ namespace Identity.Product.Services.Impl
 		}
 		#endregion Constructors
 
-		#region IControllerImpl Members
+		#region IAccountControllerImpl Members
 
 		public void SignInAsync()
 		{
@@ -402,7 +402,7 @@ namespace Identity.Product.Services.Impl
 				OnUnsuccessfulSignIn(HandleException(e));
 			}
 		}
-		#endregion IControllerImpl Members
+		#endregion IAccountControllerImpl Members
 
 		private Task<bool> CheckServerAvailableAsync()
 		{
@@ -508,7 +508,7 @@ namespace Identity.Product.Services.Impl
 			// ReSharper restore PossibleNullReferenceException
 		}
 
-		private void ShowTrialWindow(global::UI.ViewModel.LicensingUIViewStates.ViewState viewiewState)
+		private void ShowTrialWindow(global::UI.ViewModel.LicensingUIViewStates.ViewState viewState)
 		{
 			// Registered products never see trial windows.
 			if (_profile.IsRegistered)
@@ -521,7 +521,7 @@ namespace Identity.Product.Services.Impl
 
 			// ReSharper disable once PossibleNullReferenceException
 			var pvm = InitializeIdentityViewModel();
-			pvm.CurrentViewState = viewiewState;
+			pvm.CurrentViewState = viewState;
 			ShowIdentityWindow(pvm);
 		}
 
