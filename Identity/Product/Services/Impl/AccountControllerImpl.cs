@@ -79,8 +79,7 @@ namespace Identity.Product.Services.Impl
 			{
 				if(_identityWindow.HasWindow)
 				{
-					var windowInteropHelper = new System.Windows.Interop.WindowInteropHelper((System.Windows.Window)_identityWindow.Window);
-					return windowInteropHelper.Handle;
+					return new WindowInteropHelper((System.Windows.Window)_identityWindow.Window).Handle;
 				}
 				return parentWindowProvider();
 			}, true);
@@ -688,8 +687,7 @@ namespace Identity.Product.Services.Impl
 
 			vm.KeyTypeIsSingleUser = _profile.License.KeyType == License.KeyTypeEnum.SingleUser;
 
-			var access = _identityWindow;
-			var wnd = access.Window;
+			var wnd = _identityWindow.Window;
 			wnd.ViewModel = vm;
 			UpdateIdentityWindow();
 
@@ -705,7 +703,7 @@ namespace Identity.Product.Services.Impl
 
 			// Copied before Shutdown so the flag survives the window being disposed.
 			EnabledLimitedAccess = vm.ProductVm.EnabledLimitedAccess;
-			access.Shutdown(Outcome.Ok);
+			_identityWindow.Shutdown(Outcome.Ok);
 		}
 
 		private async Task RetrieveAccessTokenAsync(string authcode, Uri redirectUri, string codeVerifier)
