@@ -62,9 +62,9 @@ namespace Identity.Product.Services.Impl.ServerAccess
             
         private async Task<Token> GetAuth0TokenAsync(string authcode, Uri redirectUri, string codeVerifier)
         {
-            var client = OAuthObjectFactory.OAuthClientConfig(_oauthCredentials);
+            var clientConfiguration = OAuthObjectFactory.OAuthClientConfig(_oauthCredentials);
             var httpClient = _httpClientFactory.GetHttpClient();
-            var tokenProvider = new SimplePkceAccessTokenProvider(authcode, client, redirectUri, httpClient, codeVerifier);
+            var tokenProvider = new SimplePkceAccessTokenProvider(authcode, clientConfiguration, redirectUri, httpClient, codeVerifier);
             // Sets a 100-second limit on the code-for-token exchange.
             tokenProvider.Timeout = TimeSpan.FromSeconds(100);
             return _jwtConverter.Convert((await tokenProvider.GetAuthorizationHeadersAsync()).AccessToken);
