@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
+using Identity.Product.Services.Impl;
 using Identity.Product.Services.Interfaces;
 using IdentityServer;
 using Xunit;
@@ -28,7 +29,7 @@ namespace Identity.Tests
             probe.Stop();
             _server = new SignInServer(ClientId, "user-1", "Test User", "test@vendor.example");
             _server.Start(port);
-            Environment.SetEnvironmentVariable("IDENTITY_SERVER_ADDRESS", _server.BaseAddress.ToString());
+            Environment.SetEnvironmentVariable(Settings.ServerAddressVariable, _server.BaseAddress.ToString());
         }
 
         /// <summary>
