@@ -1,19 +1,3 @@
-namespace vc.cppcli.attributes.aa {
-    using System;
-
-    using System.Runtime.CompilerServices;
-    using System.Runtime.InteropServices;
-
-    /// <summary>
-    /// AllowMultiple lets several inline namespaces be declared on one assembly; the constructor
-    /// argument is accepted and ignored.
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    internal class CppInlineNamespaceAttribute : Attribute {
-        public CppInlineNamespaceAttribute(
-            string _) {}
-    }
-}
 namespace bu {
     using System.Reflection;
     using System.Runtime.CompilerServices;
@@ -67,67 +51,5 @@ namespace bu {
             _taskCompletionSource;
         private TransitionThumbnailLoadedHelperDelegate _transitionThumbnailLoadedHelperDelegate;
         private TransitionThumbnailLoadingFailedHelperDelegate _transitionThumbnailLoadingFailedHelperDelegate;
-    }
-}
-namespace vc.cppcli.attributes.o {
-    using System;
-
-    using System.Runtime.CompilerServices;
-    using System.Runtime.InteropServices;
-
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    internal class CppInlineNamespaceAttribute : Attribute {
-        public CppInlineNamespaceAttribute(
-            string _) {}
-    }
-}
-
-[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 8)]
-[System.Runtime.CompilerServices.NativeCppClass]
-internal struct IFeatureSwitchManager {
-    /// <summary>
-    /// Holds only the vtable pointer; the 8-byte size matches a pointer on a 64-bit build, so
-    /// managed code treats the native object as opaque and never reads its fields.
-    /// </summary>
-    long _vtable;
-}
-
-namespace CSRenderLib {
-    using System.Runtime.CompilerServices;
-    using System.Runtime.InteropServices;
-
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
-    [NativeCppClass]
-    internal struct AudioRenderingObserver {
-        long _vtable;
-    }
-}
-namespace EditorMediaLib {
-    using System.Runtime.CompilerServices;
-    using System.Runtime.InteropServices;
-
-    /// <summary>
-    /// Like the other controller structs below, only the vtable slot is exposed, so these types can
-    /// only be passed by pointer.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
-    [NativeCppClass]
-    internal struct IGroupController {
-        long _vtable;
-    }
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
-    [NativeCppClass]
-    internal struct IProjectController {
-        long _vtable;
-    }
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
-    [NativeCppClass]
-    internal struct IProjectEditRateBehavior {
-        long _vtable;
-    }
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
-    [NativeCppClass]
-    internal struct IProjectEditRateController {
-        long _vtable;
     }
 }

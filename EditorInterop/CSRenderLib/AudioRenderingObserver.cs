@@ -1,0 +1,10 @@
+namespace CSRenderLib {
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    internal struct AudioRenderingObserver {
+        long _vtable;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace CSRenderLibCrossPlatform
+{
+	[StructLayout(LayoutKind.Sequential, Size = 104), NativeCppClass]
+	internal struct PlayState
+	{
+		long data;
+	}
+}
