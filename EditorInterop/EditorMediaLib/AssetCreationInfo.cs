@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using EditorMediaLib;
 
 namespace EditorMediaLib
 {
@@ -16,15 +15,3 @@ namespace EditorMediaLib
         private long nativeAlignment;
     };
 }
-
-/// <summary>
-/// Opaque 280-byte native record; a wrong Size would corrupt memory when native code writes into
-/// it.
-/// </summary>
-[StructLayout(LayoutKind.Sequential, Size = 280)]
-[NativeCppClass]
-[UnsafeValueType]
-unsafe struct AssetLibraryChange
-{
-    private long nativeAlignment;
-};
