@@ -77,7 +77,7 @@ public partial class AudioSynchronizerGate : BaseGate, InteropDependencies.Audio
       }
     }
 
-    private void unmanaged_to_managed()
+    private void ReleaseProjectManager()
     {
       ClearProjectManager();
     }
@@ -123,7 +123,7 @@ public partial class AudioSynchronizerGate : BaseGate, InteropDependencies.Audio
       {
         try
         {
-          unmanaged_to_managed();
+          ReleaseProjectManager();
         }
         finally
         {

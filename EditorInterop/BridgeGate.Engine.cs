@@ -24,7 +24,7 @@ public partial class BridgeGate
         Marshal.GetFunctionPointerForDelegate(_highFrameRateMediaAddedDelegate));
     }
 
-    private unsafe void already_managed_to_native()
+    private unsafe void ReleaseBridge()
     {
       if (_bridge != null)
       {

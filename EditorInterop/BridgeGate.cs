@@ -116,7 +116,7 @@ public partial class BridgeGate : BaseGate, InteropDependencies.Bridge.IBridgeGa
     }
 
     /// <summary>
-    /// Only an explicit Dispose calls already_managed_to_native; finalization goes straight to the
+    /// Only an explicit Dispose calls ReleaseBridge; finalization goes straight to the
     /// base.
     /// </summary>
     protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -125,7 +125,7 @@ public partial class BridgeGate : BaseGate, InteropDependencies.Bridge.IBridgeGa
       {
         try
         {
-          already_managed_to_native();
+          ReleaseBridge();
         }
         finally
         {
@@ -143,7 +143,7 @@ public partial class BridgeGate : BaseGate, InteropDependencies.Bridge.IBridgeGa
     /// </summary>
     private delegate void PlayStateChangedDelegate([MarshalAs(UnmanagedType.U1)] bool isPlaying);
 
-    private delegate void PlayTimeChangedDelegate(long t);
+    private delegate void PlayTimeChangedDelegate(long time);
 
     private unsafe delegate void FilterThumbnailLoadedDelegate(NativeString* filterFilePath, Bitmap** ppThumbnail);
 

@@ -18,7 +18,7 @@ public partial class CanvasGate
       Dispose(false);
     }
 
-    private unsafe void unmanaged_to_managed()
+    private unsafe void ReleaseCanvas()
     {
       if (_canvas != null)
       {

@@ -35,18 +35,18 @@ public partial class CanvasGate : InteropDependencies.Canvas.ICanvasGate, IDispo
     }
 
     /// <summary>
-    /// Both disposing and finalizing take the same path, so unmanaged_to_managed must tolerate
+    /// Both disposing and finalizing take the same path, so ReleaseCanvas must tolerate
     /// running from the finalizer thread.
     /// </summary>
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       if (disposing)
       {
-        unmanaged_to_managed();
+        ReleaseCanvas();
       }
       else
       {
-        unmanaged_to_managed();
+        ReleaseCanvas();
       }
     }
 

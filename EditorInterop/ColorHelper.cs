@@ -27,20 +27,20 @@ public class ColorHelper
     {
       // Values outside 0.0–1.0 wrap rather than clamp, because only the low byte is kept. For
       // example, 1.2 rounds to 306, and 306 & 255 is 50.
-      byte r2 = (byte)(byte.MaxValue & (uint)(int)Math.Round(r * 255.0));
-      byte g2 = (byte)(byte.MaxValue & (uint)(int)Math.Round(g * 255.0));
-      byte b2 = (byte)(byte.MaxValue & (uint)(int)Math.Round(b * 255.0));
-      byte a = (byte)(byte.MaxValue & (uint)(int)Math.Round(255.0));
-      return Color.FromArgb(a, r2, g2, b2);
+      byte red = (byte)(byte.MaxValue & (uint)(int)Math.Round(r * 255.0));
+      byte green = (byte)(byte.MaxValue & (uint)(int)Math.Round(g * 255.0));
+      byte blue = (byte)(byte.MaxValue & (uint)(int)Math.Round(b * 255.0));
+      byte alpha = (byte)(byte.MaxValue & (uint)(int)Math.Round(255.0));
+      return Color.FromArgb(alpha, red, green, blue);
     }
 
     public static Color ARGBDoubleToSystemColor(double a, double r, double g, double b)
     {
-      byte r2 = (byte)(byte.MaxValue & (uint)(int)Math.Round(r * 255.0));
-      byte g2 = (byte)(byte.MaxValue & (uint)(int)Math.Round(g * 255.0));
-      byte b2 = (byte)(byte.MaxValue & (uint)(int)Math.Round(b * 255.0));
-      byte a2 = (byte)(byte.MaxValue & (uint)(int)Math.Round(a * 255.0));
-      return Color.FromArgb(a2, r2, g2, b2);
+      byte red = (byte)(byte.MaxValue & (uint)(int)Math.Round(r * 255.0));
+      byte green = (byte)(byte.MaxValue & (uint)(int)Math.Round(g * 255.0));
+      byte blue = (byte)(byte.MaxValue & (uint)(int)Math.Round(b * 255.0));
+      byte alpha = (byte)(byte.MaxValue & (uint)(int)Math.Round(a * 255.0));
+      return Color.FromArgb(alpha, red, green, blue);
     }
 }
 }

@@ -22,15 +22,15 @@ namespace EditorInterop
         {
             // If the delegate assignment throws, the base is disposed so a half-built gate
             // releases its base resources.
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 _openDialogDelegate = OpenDialogHandler;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -68,7 +68,7 @@ namespace EditorInterop
 
         private unsafe void OpenDialogHandler(long hMainWnd, basic_string<char, char_traits<char>, allocator<char>>* imagePath)
         {
-            var whatsNewWindow = new WhatsNewWindow(Module1.orv(imagePath));
+            var whatsNewWindow = new WhatsNewWindow(Module1.ToManagedString(imagePath));
             WindowInteropHelper windowInteropHelper = new WindowInteropHelper(whatsNewWindow);
             IntPtr hwndParent = (IntPtr)hMainWnd;
             // The editor's main window owns the dialog, so ShowDialog blocks it until closed.
@@ -77,10 +77,10 @@ namespace EditorInterop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // On either path, base disposal runs even if clearing callbacks throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

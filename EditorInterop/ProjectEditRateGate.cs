@@ -6,7 +6,7 @@ namespace EditorInterop
 {
     public partial class ProjectEditRateGate : EditorInterop.BaseGate, IProjectEditRateGate
     {
-        private unsafe delegate void ProjectEditRateChangedDelegate(boost.li* editRate);
+        private unsafe delegate void ProjectEditRateChangedDelegate(boost.rational* editRate);
         private EventHandler<ProjectEditRateChangedEventArgs> _projectEditRateChanged;
         private ProjectEditRateChangedDelegate _projectEditRateChangedDelegate;
 
@@ -86,11 +86,11 @@ namespace EditorInterop
             return;
         }
 
-        private unsafe void ProjectEditRateChangedHandler(boost.li* editRate)
+        private unsafe void ProjectEditRateChangedHandler(boost.rational* editRate)
         {
-            int numerator = *(int*)Module1.sdp(editRate);
+            int numerator = *(int*)Module1.RationalNumerator(editRate);
             double editRateToUse;
-            uint* denominator = Module1.sdo(editRate);
+            uint* denominator = Module1.RationalDenominator(editRate);
             // Both parts are read as unsigned before dividing, so 30000/1001 gives 29.97. A zero
             // denominator gives Infinity or NaN rather than an exception.
             editRateToUse = ((double)((uint)numerator) / (double)((uint)(*((int*)denominator))));

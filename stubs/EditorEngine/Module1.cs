@@ -11,17 +11,17 @@ public static unsafe class Module1
         return p;
     }
 
-    public static int* sdp(boost.li* rational)
+    public static int* RationalNumerator(boost.rational* rational)
     {
         return &rational->num;
     }
 
-    public static uint* sdo(boost.li* rational)
+    public static uint* RationalDenominator(boost.rational* rational)
     {
         return (uint*)&rational->den;
     }
 
-    public static string orv(std.basic_string<char, std.char_traits<char>, std.allocator<char>>* text)
+    public static string ToManagedString(std.basic_string<char, std.char_traits<char>, std.allocator<char>>* text)
     {
         return new string(text->Data, 0, text->Length, Encoding.UTF8);
     }

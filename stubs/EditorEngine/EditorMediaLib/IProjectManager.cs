@@ -54,9 +54,9 @@ namespace EditorMediaLib
 
         public void RaiseEditRateChanged(int numerator, int denominator)
         {
-            var rate = new boost.li(numerator, denominator);
+            var rate = new boost.rational(numerator, denominator);
             if (_editRateChanged != IntPtr.Zero)
-                ((delegate* unmanaged[Cdecl]<boost.li*, void>)_editRateChanged)(&rate);
+                ((delegate* unmanaged[Cdecl]<boost.rational*, void>)_editRateChanged)(&rate);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace vc
 				[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
 				internal class CppInlineNamespaceAttribute : Attribute
 				{
-					public CppInlineNamespaceAttribute(string A_0) {}
+					public CppInlineNamespaceAttribute(string name) {}
 				}
 			}
 		}

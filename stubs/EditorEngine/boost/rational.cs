@@ -1,12 +1,12 @@
 // Stand-in for the native editor engine: boost::rational<int>, the project's edit rate.
 namespace boost
 {
-    public struct li
+    public struct rational
     {
         internal int num;
         internal int den;
 
-        public li(int numerator, int denominator)
+        public rational(int numerator, int denominator)
         {
             num = numerator;
             den = denominator;
