@@ -25,7 +25,7 @@ namespace EditorInterop
             }
             finally
             {
-                if (!(disableDispose))
+                if (!disableDispose)
                 {
                     base.Dispose(true);
                 }
@@ -79,7 +79,7 @@ namespace EditorInterop
             // Copied to a local so a concurrent remove between the null check and the call cannot
             // leave a null delegate to invoke.
             handler = _projectEditRateChanged;
-            if ((handler != null))
+            if (handler != null)
             {
                 handler(sender, e);
             }
@@ -88,12 +88,12 @@ namespace EditorInterop
 
         private unsafe void ProjectEditRateChangedHandler(boost.rational* editRate)
         {
-            int numerator = *(int*)Module1.RationalNumerator(editRate);
+            int numerator = *Module1.RationalNumerator(editRate);
             double editRateToUse;
             uint* denominator = Module1.RationalDenominator(editRate);
             // Both parts are read as unsigned before dividing, so 30000/1001 gives 29.97. A zero
             // denominator gives Infinity or NaN rather than an exception.
-            editRateToUse = ((double)((uint)numerator) / (double)((uint)(*((int*)denominator))));
+            editRateToUse = ((double)((uint)numerator) / (double)(*denominator));
             ProjectEditRateChangedEventArgs args;
             args = new ProjectEditRateChangedEventArgs();
             args.EditRate = editRateToUse;
