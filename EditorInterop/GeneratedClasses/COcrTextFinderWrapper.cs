@@ -13,6 +13,6 @@ namespace GeneratedClasses
         /// One 8-byte field fills only half of the fixed 16 bytes; the explicit Size keeps the
         /// remaining bytes reserved so the managed copy matches native.
         /// </summary>
-        private long jsz;
+        private long data;
     }
 }

@@ -13,6 +13,6 @@ namespace GeneratedClasses
         /// The single 8-byte field exactly fills the declared 8-byte size, so the managed struct
         /// and native object occupy identical space.
         /// </summary>
-        private long jpr;
+        private long data;
     }
 }
