@@ -28,10 +28,10 @@ public partial class MultiThumbnailLoaderHelper
 
       var helper = new ThumbnailDelegateHelper(loaded, failed, taskCompletionSource);
 
-      ThumbnailLoadedDelegate getBitmapSourceLambda = helper.InvokeDelegateWithTaskCompletionSource;
-      ThumbnailFailedDelegate getFailedLambda = helper.InvokeDelegateWithTaskCompletionSource;
+      ThumbnailLoadedDelegate loadedDelegate = helper.InvokeDelegateWithTaskCompletionSource;
+      ThumbnailFailedDelegate failedDelegate = helper.InvokeDelegateWithTaskCompletionSource;
 
-      Tuple<ThumbnailLoadedDelegate, ThumbnailFailedDelegate> result = new Tuple<ThumbnailLoadedDelegate, ThumbnailFailedDelegate>(getBitmapSourceLambda, getFailedLambda);
+      Tuple<ThumbnailLoadedDelegate, ThumbnailFailedDelegate> result = new Tuple<ThumbnailLoadedDelegate, ThumbnailFailedDelegate>(loadedDelegate, failedDelegate);
 
       // The indexer overwrites an existing entry, so adding the same completion source twice keeps
       // only the newer pair.
