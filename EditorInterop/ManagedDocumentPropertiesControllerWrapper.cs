@@ -40,9 +40,9 @@ public unsafe class ManagedDocumentPropertiesControllerWrapper : object, IDocume
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			DestroyNative();
 			return;

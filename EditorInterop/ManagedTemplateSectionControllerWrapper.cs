@@ -39,9 +39,9 @@ public unsafe class ManagedTemplateSectionControllerWrapper : Object, ITemplateS
         DestroyNative();
     }
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             DestroyNative();
             return;

@@ -11,10 +11,10 @@ public partial class ManagedWindowsSearchWrapper : EditorDotNet.IWindowsSearch, 
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
-    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
         // Both paths, explicit disposal and finalization, release the native interface.
-        if (A_0)
+        if (disposing)
         {
             ReleaseInterface();
         }
