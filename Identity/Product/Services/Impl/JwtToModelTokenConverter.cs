@@ -1,3 +1,4 @@
+using System.IdentityModel.Tokens.Jwt;
 using Identity.Product.Services.Impl.ServerAccess;
 using Identity.Product.Services.Interfaces;
 using Identity.Product.Services.Model;
@@ -20,7 +21,7 @@ namespace Identity.Product.Services.Impl
         public Token Convert(ObsaDexAccessToken token)
         {
             var model = ObsaDexServer.Convert(token);
-            model.ObsaDexId = _jwt.Claim(token.AccessToken, "sub");
+            model.ObsaDexId = _jwt.Claim(token.AccessToken, JwtRegisteredClaimNames.Sub);
             return model;
         }
     }
