@@ -8,5 +8,5 @@ using System.Runtime.InteropServices;
 #pragma warning disable 169
 unsafe struct IRendererInfoProvider
 {
-	long DummyMemberInCaseEmpty_Sizeof1_Jav;
+	long _dummymember;
 };

@@ -13,7 +13,7 @@ namespace CSCalloutLib
 	#pragma warning disable 169
 	unsafe struct CCallout
 	{
-		long DummyMemberInCaseEmpty_Sizeof112_Jav;
+		long _dummymember;
 	};
 #pragma warning restore 1591
 

@@ -8,7 +8,7 @@ namespace CSEncodeLib
 	#pragma warning disable 169
 	unsafe struct IErrorListener
 	{
-		long _watermark;
+		long _dummymember;
 	};
 
 }

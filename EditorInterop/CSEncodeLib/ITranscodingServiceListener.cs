@@ -8,7 +8,7 @@ namespace CSEncodeLib
 	#pragma warning disable 169
 	unsafe struct ITranscodingServiceListener
 	{
-		long _cookie;
+		long _dummymember;
 	};
 
 }

@@ -19,6 +19,6 @@ namespace EditorNew
 	[UnsafeValueType]
 	unsafe struct EncodeLibTranscodingService
 	{
-		long _dimsDummy;
+		long _dummy;
 	}; // EncodeLibTranscodingService
 }
