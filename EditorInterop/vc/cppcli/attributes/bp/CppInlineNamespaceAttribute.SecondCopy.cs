@@ -11,6 +11,6 @@ namespace vc.cppcli.attributes.bp
     [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
     class CppInlineNamespaceAttribute : Attribute 
     {
-        public CppInlineNamespaceAttribute(string s) {}
+        public CppInlineNamespaceAttribute(string name) {}
     }
 }

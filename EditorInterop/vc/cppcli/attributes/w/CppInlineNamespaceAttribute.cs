@@ -9,6 +9,6 @@ namespace vc.cppcli.attributes.w
     [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
     class CppInlineNamespaceAttribute : Attribute 
     {
-        public CppInlineNamespaceAttribute(string s) {}
+        public CppInlineNamespaceAttribute(string name) {}
     }
 }
