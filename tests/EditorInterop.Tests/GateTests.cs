@@ -123,7 +123,7 @@ namespace EditorInterop.Tests
             editRate.ClearProjectManager();
             engine->RaiseAudioSyncStarted();
             engine->RaiseAudioSyncProgressChanged(1);
-            engine->RaiseAudioSyncFinished(0);
+            engine->RaiseAudioSyncFinished((int)AudioSyncFinishedStatus.Succeeded);
             engine->RaiseEditRateChanged(30, 1);
 
             Assert.Equal(0, raised);
