@@ -57,7 +57,7 @@ namespace WPFPropertiesPanel.ViewModel.Annotations
         private ICommand _revertRemixShapeFillColorCommand;
         private double _remixShapeFillOpacity;
         private bool _isRemixShapeFillOpacityRevertable;
-        private ICommand _RevertRemixShapeFillOpacityCommand;
+        private ICommand _revertRemixShapeFillOpacityCommand;
 
         private WPFCommonFiles.DataTypes.RemixCalloutStrokeStyle _currentRemixShapeStrokeStyle;
         private System.Windows.Media.Color _remixShapeBorderColor;
@@ -66,7 +66,7 @@ namespace WPFPropertiesPanel.ViewModel.Annotations
         private ICommand _revertRemixShapeBorderCommand;
         private double _remixShapeBorderThickness;
         private bool _isRemixShapeBorderThicknessRevertable;
-        private ICommand _RevertRemixShapeBorderThicknessCommand;
+        private ICommand _revertRemixShapeBorderThicknessCommand;
         private double _remixShapeBorderOpacity;
         private bool _isRemixShapeBorderOpacityRevertable;
         private ICommand _revertRemixShapeBorderOpacityCommand;
@@ -222,13 +222,13 @@ namespace WPFPropertiesPanel.ViewModel.Annotations
         {
             get
             {
-                if (_RevertRemixShapeFillOpacityCommand == null)
+                if (_revertRemixShapeFillOpacityCommand == null)
                 {
                     // Reverts only the fill opacity, leaving fill colour and style as they are.
-                    _RevertRemixShapeFillOpacityCommand = new RelayCommand(() => _propertiesPanel.RevertCalloutSectionPropertyValue(PropertyType.AnnotationFillOpacity, CalloutType.RemixShape, _getPropertySetterProvider.GetRevertPropertySetter()), () => true);
+                    _revertRemixShapeFillOpacityCommand = new RelayCommand(() => _propertiesPanel.RevertCalloutSectionPropertyValue(PropertyType.AnnotationFillOpacity, CalloutType.RemixShape, _getPropertySetterProvider.GetRevertPropertySetter()), () => true);
                 }
 
-                return _RevertRemixShapeFillOpacityCommand;
+                return _revertRemixShapeFillOpacityCommand;
             }
         }
 
@@ -329,12 +329,12 @@ namespace WPFPropertiesPanel.ViewModel.Annotations
         {
             get
             {
-                if (_RevertRemixShapeBorderThicknessCommand == null)
+                if (_revertRemixShapeBorderThicknessCommand == null)
                 {
-                    _RevertRemixShapeBorderThicknessCommand = new RelayCommand(() => _propertiesPanel.RevertCalloutSectionPropertyValue(PropertyType.AnnotationBorderThickness, CalloutType.RemixShape, _getPropertySetterProvider.GetRevertPropertySetter()), () => true);
+                    _revertRemixShapeBorderThicknessCommand = new RelayCommand(() => _propertiesPanel.RevertCalloutSectionPropertyValue(PropertyType.AnnotationBorderThickness, CalloutType.RemixShape, _getPropertySetterProvider.GetRevertPropertySetter()), () => true);
                 }
 
-                return _RevertRemixShapeBorderThicknessCommand;
+                return _revertRemixShapeBorderThicknessCommand;
             }
         }
 
