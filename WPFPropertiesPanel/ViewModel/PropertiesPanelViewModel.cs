@@ -96,7 +96,7 @@ namespace WPFPropertiesPanel.ViewModel
                           Theming.Colors.IThemeColorPaletteFactory themeColorPaletteFactory,
                           IGetPropertySetterProvider getPropertySetterProvider,
                           IHeaderTitleViewModel headerTitleViewModel,
-                          WPFPropertiesPanel.Effects.IEffectModifier effectsModifier,
+                          WPFPropertiesPanel.Effects.IEffectModifier effectModifier,
                           WPFCommonFiles.Interfaces.ITimelineSelectionState timelineSelectionState,
                           ITimelineLengthViewModel timelineLengthViewModel,
                           WPFPropertiesPanel.ViewModel.Annotations.IRemixCalloutViewModel remixCalloutViewModel,
@@ -161,7 +161,7 @@ namespace WPFPropertiesPanel.ViewModel
             EditAllAnimationsViewModel = editAllAnimationsViewModel ?? throw new ArgumentNullException(nameof(editAllAnimationsViewModel));
             _getPropertySetterProvider = getPropertySetterProvider ?? throw new ArgumentNullException(nameof(getPropertySetterProvider));
 
-            EffectModifier = effectsModifier ?? throw new ArgumentNullException(nameof(effectsModifier));
+            EffectModifier = effectModifier ?? throw new ArgumentNullException(nameof(effectModifier));
 
             ThemeColorPaletteFactory = themeColorPaletteFactory ?? throw new ArgumentNullException(nameof(themeColorPaletteFactory));
             TimelineSelectionState = timelineSelectionState ?? throw new ArgumentNullException(nameof(timelineSelectionState));
@@ -1732,8 +1732,7 @@ namespace WPFPropertiesPanel.ViewModel
             // Thumbnails are 50 high and as wide as the project aspect ratio allows. Example: a
             // 1920×1080 project gives 88×50, because 50 × 1.777… is truncated to 88.
             double ratio = (double)projWidth / projHeight;
-            var thumbnailSize = new Size((int)(50 * ratio), 50);
-            return thumbnailSize;
+            return new Size((int)(50 * ratio), 50);
         }
 
         protected void LoadTimelineMarkerThumbnail(InteropDependencies.ObjectId markerId)
