@@ -6,7 +6,7 @@ namespace WPFPropertiesPanel.CursorPath
     public static class CursorImagePackDefines
     {
         /// <summary>
-        /// The name of the Window cursor image pack
+        /// The name of the Windows cursor image pack
         /// </summary>
         public const string WindowsCursorsPackName = "Windows"; 
         /// <summary>

@@ -382,7 +382,7 @@ namespace WPFPropertiesPanel.FreezeRegion
             }
         }
 
-        //Syncing Effects is not needed here, as we are actually changing the freeeze shape
+        //Syncing Effects is not needed here, as we are actually changing the freeze shape
         //not columns / line width, etc. Which is what the Sync command called otherwise
         //effects.
         public void SyncLiveProperties()
