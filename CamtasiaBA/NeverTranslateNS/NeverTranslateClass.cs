@@ -5,9 +5,9 @@ namespace NeverTranslateNS
         /// <summary>
         /// Returns its input unchanged; the call only marks text as not for translation.
         /// </summary>
-        public static string NeverTranslate(this string s)
+        public static string NeverTranslate(this string text)
         {
-            return s;
+            return text;
         }
     }
 }

@@ -25,7 +25,8 @@ namespace CamtasiaBA.Tests
             {
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("ja-JP");
 
-                Assert.Equal(RedirectHelper.FormRedirectUri("tssupport", "JPN"), RedirectHelper.FormRedirectUri("tssupport"));
+                Assert.Equal(RedirectHelper.FormRedirectUri(CamtasiaURLTargets.TSC_URL_TARGET_CAMSTUDIO_LEARNING_TECH_SUPPORT, "JPN"),
+                    RedirectHelper.FormRedirectUri(CamtasiaURLTargets.TSC_URL_TARGET_CAMSTUDIO_LEARNING_TECH_SUPPORT));
             }
             finally
             {
